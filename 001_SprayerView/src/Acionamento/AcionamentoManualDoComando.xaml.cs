@@ -1,0 +1,31 @@
+using System.CodeDom.Compiler;
+using Sprayer.Core.ViewModel.Acionamento;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Sprayer.View.Acionamento
+{
+	[XamlFilePath("View\\Acionamento\\AcionamentoManualDoComando.xaml")]
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class AcionamentoManualDoComando : ContentPage, PresenterBase<AcionamentoManualDoComandoViewModel, Void, Void>
+	{
+		public AcionamentoManualDoComando(AcionamentoManualDoComandoViewModel acionamentoManualDoComandoViewModel)
+		{
+			BindingContext = ModeloApresentacao = acionamentoManualDoComandoViewModel;
+			InitializeComponent();
+		}
+
+		public AcionamentoManualDoComandoViewModel ModeloApresentacao { get; }
+
+		public void Dispose() { }
+
+		public System.Threading.Tasks.Task<Void> RunAsync(Void input, PresentationExecutionContext context, System.Threading.CancellationToken cancellationToken = default) =>
+			((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+
+		[GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
+		private ContentPage TelaAcionamentoManualDoComando;
+	}
+}

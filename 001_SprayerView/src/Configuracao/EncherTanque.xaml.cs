@@ -1,0 +1,43 @@
+using Sprayer.Core.ViewModel.Configuracao;
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using static System.String;
+namespace Sprayer.View.Configuracao
+{
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class EncherTanque :  ContentPageComEntryEdit, PresenterBase<EncherTanqueViewModel, Solribex.Void, Solribex.Void>
+	{
+		public EncherTanque(Sprayer.Core.ViewModel.Configuracao.EncherTanqueViewModel encherTanqueViewModel, NavigationController navigationController) : base(navigationController)
+		{
+			InitializeComponent ();
+			// XAML bindings reference this page by x:Name and read ModeloApresentacao, while
+			// BindingContext also points at the same view model; both must be set here, after
+			// InitializeComponent, so the bindings resolve.
+			BindingContext = ModeloApresentacao = encherTanqueViewModel;
+		}
+
+		public Core.ViewModel.Configuracao.EncherTanqueViewModel ModeloApresentacao { get; }
+
+		/// <summary>
+		/// Empty because the page holds nothing of its own to release.
+		/// </summary>
+		public void Dispose()
+		{
+		}
+
+		/// <summary>
+		/// The page only forwards to its view model, so the fill workflow, its cancellation and its
+		/// result are all decided there.
+		/// </summary>
+		public Task<Solribex.Void> RunAsync(Solribex.Void input, Solribex.Presentation.View.PresentationExecutionContext context, CancellationToken cancellationToken = default)
+		{
+			return ModeloApresentacao.RunAsync(input, context, cancellationToken);
+		}
+
+	}
+}

@@ -1,0 +1,18 @@
+using System;
+using Solribex.Presentation.View.UseCase;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Sprayer.Core.ViewModel.Informacao;
+
+namespace Sprayer.View.Informacao
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class EnderecoDaEletronica : ContentPage, PresenterBase<EnderecoDaEletronicaViewModel, Solribex.Void, Solribex.Void>
+    {
+        /// <summary>
+        /// InitializeComponent builds the compiled XAML; its bindings reach ModeloApresentacao
+        /// through the TelaEnderecoDaEletronica name, not BindingContext.
+        /// </summary>
+        public EnderecoDaEletronica() => InitializeComponent();
+    }
+}
