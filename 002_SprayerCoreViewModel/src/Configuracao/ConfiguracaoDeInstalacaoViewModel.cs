@@ -1,17 +1,16 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Solribex;
-using Solribex.Aplicacao.Login.Aplicacao.Configuracao.Caso_de_uso;
-using Solribex.Aplicacao.Login.Aplicacao.Login;
-using Solribex.Domain.Application.Messaging;
-using Solribex.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer;
-using Solribex.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados;
+using Verion;
+using Verion.Aplicacao.Login.Aplicacao.Login;
+using Verion.Domain.Application.Messaging;
+using Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer;
+using Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados;
 using Sprayer.Core.Estados;
 using Sprayer.Core.ViewModel.Sprayer;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
-using Void = Solribex.Void;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
+using Void = Verion.Void;
 
 namespace Sprayer.Core.ViewModel.Configuracao
 {

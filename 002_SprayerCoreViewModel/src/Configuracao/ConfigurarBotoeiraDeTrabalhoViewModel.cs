@@ -12,6 +12,7 @@ using Sprayer.Core.ViewModel.PopUp.Avisos;
 using Sprayer.Core.ViewModel.Sprayer;
 using Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer;
 using Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados;
+using Void = Verion.Void;
 
 namespace Sprayer.Core.ViewModel.Configuracao
 {

@@ -4,11 +4,11 @@ using Sprayer.Core.ViewModel.Sprayer;
 
 namespace Sprayer.Core.ViewModel.Configuracao
 {
-    using global::Solribex;
-    using global::Solribex.Aplicacao.Login.Aplicacao.Login;
-    using global::Solribex.Domain.Application.Messaging;
-    using global::Solribex.Presentation.View;
-    using global::Solribex.Presentation.View.UseCase;
+    using global::Verion;
+    using global::Verion.Aplicacao.Login.Aplicacao.Login;
+    using global::Verion.Domain.Application.Messaging;
+    using global::Verion.Presentation.View;
+    using global::Verion.Presentation.View.UseCase;
 
     /// <summary>
     /// Tank settings screen. It holds no fields of its own to edit; the view binds to
@@ -71,7 +71,7 @@ namespace Sprayer.Core.ViewModel.Configuracao
             switch (estRes)
             {
                 case EnumTipoControlador.Comando_COM_retorno_calibrado:
-                    var enviarAlterarPulverizacaoComRetornoCalibrado = new Solribex.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoComRetornoCalibrado(sessaoUsuario.IdentidadeDispositivo, (Solribex.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoComRetornoCalibrado)(object)SprayerViewModel.PulverizacaoClone);
+                    var enviarAlterarPulverizacaoComRetornoCalibrado = new Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoComRetornoCalibrado(sessaoUsuario.IdentidadeDispositivo, (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoComRetornoCalibrado)(object)SprayerViewModel.PulverizacaoClone);
                     // A non-default result is a warning. It is shown, the UI is unlocked and the
                     // screen stays open, with no success message and no navigation.
                     var avisosComRetornoCalibrado = await Bus.Send(enviarAlterarPulverizacaoComRetornoCalibrado, default).NoSync();
@@ -84,7 +84,7 @@ namespace Sprayer.Core.ViewModel.Configuracao
                     }
                     break;
                 case EnumTipoControlador.Comando_SEM_retorno_calibrado:
-                    var enviarAlterarPulverizacaoSemRetornoCalibrado = new Solribex.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoSemRetornoCalibrado(sessaoUsuario.IdentidadeDispositivo, (Solribex.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSemRetornoCalibrado)(object)SprayerViewModel.PulverizacaoClone);
+                    var enviarAlterarPulverizacaoSemRetornoCalibrado = new Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoSemRetornoCalibrado(sessaoUsuario.IdentidadeDispositivo, (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSemRetornoCalibrado)(object)SprayerViewModel.PulverizacaoClone);
                     var avisosSemRetornoCalibrado = await Bus.Send(enviarAlterarPulverizacaoSemRetornoCalibrado, default).NoSync();
                     estRes = SprayerViewModel.TipoControlador;
                     if (avisosSemRetornoCalibrado != default)
@@ -95,7 +95,7 @@ namespace Sprayer.Core.ViewModel.Configuracao
                     }
                     break;
                 case EnumTipoControlador.Simulacao:
-                    var enviarAlterarSimulacao = new Solribex.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoSimulado(sessaoUsuario.IdentidadeDispositivo, (Solribex.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSimulado)(object)SprayerViewModel.PulverizacaoClone);
+                    var enviarAlterarSimulacao = new Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoSimulado(sessaoUsuario.IdentidadeDispositivo, (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSimulado)(object)SprayerViewModel.PulverizacaoClone);
                     var avisosSimulacao = await Bus.Send(enviarAlterarSimulacao, default).NoSync();
                     estRes = SprayerViewModel.TipoControlador;
                     if (avisosSimulacao != default)

@@ -3,13 +3,13 @@ using Sprayer.Core.ViewModel.PopUp.Avisos;
 using Sprayer.Core.ViewModel.Sprayer;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Solribex;
-using Solribex.Aplicacao.Login.Aplicacao.Login;
-using Solribex.Domain.Application.Messaging;
-using Solribex.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer;
-using Solribex.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion;
+using Verion.Aplicacao.Login.Aplicacao.Login;
+using Verion.Domain.Application.Messaging;
+using Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer;
+using Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 
 namespace Sprayer.Core.ViewModel.Configuracao
 {

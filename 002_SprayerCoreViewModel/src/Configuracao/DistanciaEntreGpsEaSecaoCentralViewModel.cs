@@ -1,9 +1,9 @@
 using Sprayer.Core.Estados;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Solribex;
-using Solribex.Domain.Application.Messaging;
-using Solribex.Presentation.View;
+using Verion;
+using Verion.Domain.Application.Messaging;
+using Verion.Presentation.View;
 
 namespace Sprayer.Core.ViewModel.Configuracao
 {

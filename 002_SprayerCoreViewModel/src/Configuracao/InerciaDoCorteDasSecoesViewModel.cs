@@ -4,10 +4,10 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Verion;
 using Verion.Aplicacao.Login.Aplicacao.Login;
-using Verion.Converters;
 using Verion.Domain.Application.Messaging;
 using Verion.Presentation.View;
 using Verion.Presentation.View.UseCase;
+using Void = Verion.Void;
 
 namespace Sprayer.Core.ViewModel.Configuracao
 {

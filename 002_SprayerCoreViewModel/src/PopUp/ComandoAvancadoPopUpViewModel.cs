@@ -3,7 +3,6 @@ using Sprayer.Core.ViewModel.Configuracao;
 using System.Threading.Tasks;
 using Verion;
 using Verion.Domain.Application.Messaging;
-using Verion.Domain.Model;
 using Verion.Presentation.View;
 using Verion.Presentation.View.UseCase;
 using System.Windows.Input;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Verion;
 using Verion.Domain.Application.Messaging;
-using Verion.Domain.Model;
 using Verion.Presentation.View;
 using Verion.Presentation.View.UseCase;
 

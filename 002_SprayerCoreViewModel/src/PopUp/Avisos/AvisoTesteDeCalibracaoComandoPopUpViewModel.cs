@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Sprayer.Core.View.Model;
 using Verion;
 using Verion.Domain.Application.Messaging;
 using Verion.Presentation.View;

@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Sprayer.Core.View.Model;
 using Verion;
 using Verion.Domain.Application.Messaging;
 using Verion.Presentation.View;
@@ -45,14 +44,14 @@ namespace Sprayer.Core.ViewModel.PopUp.Avisos
         }
 
         /// <summary>
-        /// Returns to the root screen through PopToRoot without calling Finish, so this run is not
+        /// Returns to the root screen through PopToRootAsync without calling Finish, so this run is not
         /// completed here.
         /// </summary>
         public Task TaskBtnConfirmar()
         {
             UILivre = false;
 
-            PopToRoot();
+            NavigationController.PopToRootAsync();
 
             UILivre = true;
 

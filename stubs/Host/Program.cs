@@ -1,0 +1,10 @@
+namespace Sprayer.Host
+{
+    public static class Program
+    {
+        public static void Main()
+        {
+            PlataformaHeadless.Iniciar();
+        }
+    }
+}
