@@ -1,12 +1,12 @@
-using Solribex.Presentation.View.UseCase;
+using Verion.Presentation.View.UseCase;
 
 using Xamarin.Forms;
 
 namespace Sprayer.View {
-    public partial class Root : ContentPage, PresenterBase<Sprayer.Core.ViewModel.RootViewModel, Solribex.Void, Solribex.Void> {
+    public partial class Root : ContentPage, PresenterBase<Sprayer.Core.ViewModel.RootViewModel, Verion.Void, Verion.Void> {
         /// <summary>
         /// Explicit implementation maps the presenter's Title onto the page's own Title property.
         /// </summary>
-        string Solribex.Presentation.View.PresenterHandle.Title => base.Title;
+        string Verion.Presentation.View.PresenterHandle.Title => base.Title;
     }
 }

@@ -4,13 +4,13 @@ using Sprayer.Traducao;
 using System;
 using System.Text;
 using System.Threading.Tasks;
-using Solribex;
+using Verion;
 using Xamarin.Forms;
 
 namespace Sprayer.View
 {
     public partial class Root :
-        Solribex.Presentation.View.UseCase.PresenterBase<Sprayer.Core.ViewModel.RootViewModel, Solribex.Void, Solribex.Void>,
+        Verion.Presentation.View.UseCase.PresenterBase<Sprayer.Core.ViewModel.RootViewModel, Verion.Void, Verion.Void>,
         IDisposable
     {
         private int _cliquesEmZoom = 0;

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
@@ -22,6 +23,31 @@ namespace Sprayer.Host
 
         /// <summary>Each alert shown, as "title: message", the latest last.</summary>
         public static IReadOnlyList<string> Alertas => alertas;
+
+        /// <summary>Starts the platform and the app, and lays the main page out on the tablet's screen.</summary>
+        public static App IniciarApp()
+        {
+            Iniciar();
+            alertas.Clear();
+            Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAllAsync();
+            var app = new App();
+            Application.Current = app;
+            app.SendStart();
+            app.MainPage.Layout(new Rectangle(Point.Zero, Device.Info.ScaledScreenSize));
+            return app;
+        }
+
+        /// <summary>A tap on the view, as the platform sends it to each of its tap recognizers.</summary>
+        public static void Tocar(Xamarin.Forms.View view)
+        {
+            foreach (var toque in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
+            {
+                EnviarToque.Invoke(toque, new object[] { view });
+            }
+        }
+
+        private static readonly MethodInfo EnviarToque =
+            typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic);
 
         public static void Iniciar()
         {

@@ -1,4 +1,3 @@
-using System.CodeDom.Compiler;
 using Sprayer.Core.ViewModel.Acionamento;
 using Verion;
 using Verion.Presentation.View;
@@ -8,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Sprayer.View.Acionamento
 {
-	[XamlFilePath("View\\Acionamento\\AcionamentoManualDoComando.xaml")]
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class AcionamentoManualDoComando : ContentPage, PresenterBase<AcionamentoManualDoComandoViewModel, Void, Void>
 	{
@@ -24,8 +22,5 @@ namespace Sprayer.View.Acionamento
 
 		public System.Threading.Tasks.Task<Void> RunAsync(Void input, PresentationExecutionContext context, System.Threading.CancellationToken cancellationToken = default) =>
 			((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
-
-		[GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-		private ContentPage TelaAcionamentoManualDoComando;
 	}
 }

@@ -2,15 +2,15 @@ using Sprayer.Core.ViewModel.Configuracao;
 using Sprayer.Traducao;
 using System.Threading;
 using System.Threading.Tasks;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Sprayer.View.Configuracao
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class CalcularPulsosFluxometroComando : ContentPageComEntryEdit, PresenterBase<CalcularPulsosFluxometroComandoViewModel, Solribex.Void, Solribex.Void>
+    public partial class CalcularPulsosFluxometroComando : ContentPageComEntryEdit, PresenterBase<CalcularPulsosFluxometroComandoViewModel, Verion.Void, Verion.Void>
     {
         public CalcularPulsosFluxometroComando(CalcularPulsosFluxometroComandoViewModel calcularPulsosFluxometroComandoViewModel, NavigationController navigationController) : base(navigationController)
         {
@@ -28,7 +28,7 @@ namespace Sprayer.View.Configuracao
         /// The page does no work of its own here; the view model runs the screen and the
         /// cancellation token passes through unchanged.
         /// </summary>
-        public Task<Solribex.Void> RunAsync(Solribex.Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default) => ModeloApresentacao.RunAsync(input, context, cancellationToken);
+        public Task<Verion.Void> RunAsync(Verion.Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default) => ModeloApresentacao.RunAsync(input, context, cancellationToken);
 
         /// <summary>
         /// Exposes the page title through the presenter interface.

@@ -1,10 +1,10 @@
 using System.Threading;
 using System.Threading.Tasks;
 using Sprayer.Core.ViewModel.Configuracao;
-using Solribex;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao;
-using Solribex.Presentation.View.UseCase;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

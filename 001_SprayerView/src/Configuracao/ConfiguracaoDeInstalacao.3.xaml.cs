@@ -1,6 +1,5 @@
-using Solribex;
-using Solribex.Presentation.View.UseCase;
-using Sprayer.View.Inclusao;
+using Verion;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Sprayer.Core.ViewModel.Configuracao;
@@ -14,7 +13,7 @@ namespace Sprayer.View.Configuracao
         /// Explicit interface implementation, so the navigation layer reads the page title through
         /// PresenterHandle without adding a second public Title member to the page.
         /// </summary>
-        string Solribex.Presentation.View.PresenterHandle.Title
+        string Verion.Presentation.View.PresenterHandle.Title
         {
             get => Title;
         }

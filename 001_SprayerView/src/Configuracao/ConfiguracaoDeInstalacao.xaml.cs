@@ -1,8 +1,8 @@
 using Sprayer.Core;
 using Sprayer.Core.ViewModel.Configuracao;
-using Solribex;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms.Xaml;
 using System.Threading;
 using System.Threading.Tasks;

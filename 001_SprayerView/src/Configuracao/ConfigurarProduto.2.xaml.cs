@@ -1,20 +1,15 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Sprayer.View.Configuracao.ViewElement;
-using Sprayer.View.Comm;
-using Sprayer.View.ViewElement;
 using Sprayer.Core.ViewModel.Configuracao;
 using Verion.Presentation.View;
 using Verion.Presentation.View.UseCase;
 using Verion;
 using Verion.Presentation.View.Components.XamarinForms;
 using Verion.Mathematics.Infrastructure;
-using Verion.Presentation.View.Exception;
 
 namespace Sprayer.View.Configuracao
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class ConfigurarProduto : ContentPageComEntryEdit,
         PresenterBase<ConfigurarProdutoViewModel, Verion.Void, Verion.Void>
 	{

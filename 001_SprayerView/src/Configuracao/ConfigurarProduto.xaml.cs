@@ -2,8 +2,8 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -12,9 +12,9 @@ namespace Sprayer.View.Configuracao
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ConfigurarProduto : ContentPageComEntryEdit,
-                                             PresenterBase<Core.ViewModel.Configuracao.ConfigurarProdutoViewModel, Solribex.Void, Solribex.Void>,
-                                             Presenter<Solribex.Void, Solribex.Void>,
-                                             LifecycleStep<Solribex.Void, Solribex.Void>,
+                                             PresenterBase<Core.ViewModel.Configuracao.ConfigurarProdutoViewModel, Verion.Void, Verion.Void>,
+                                             Presenter<Verion.Void, Verion.Void>,
+                                             LifecycleStep<Verion.Void, Verion.Void>,
                                              IDisposable,
                                              PresenterHandle
     {
@@ -39,13 +39,13 @@ namespace Sprayer.View.Configuracao
             
         }
 
-        public Task<Solribex.Void> RunAsync(Solribex.Void input,
+        public Task<Verion.Void> RunAsync(Verion.Void input,
                                           PresentationExecutionContext context,
                                           CancellationToken cancellationToken = default(CancellationToken))
         {
             // The page does no run work of its own. The cast throws InvalidCastException if the
             // view model does not derive from PresentationModelBase<Void, Void>.
-            return ((PresentationModelBase<Solribex.Void, Solribex.Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            return ((PresentationModelBase<Verion.Void, Verion.Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
         }
     }
 }

@@ -3,11 +3,12 @@ using Sprayer.Core.ViewModel.Configuracao;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Solribex;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using Void = Verion.Void;
 
 namespace Sprayer.View.Configuracao
 {

@@ -1,12 +1,11 @@
 using Sprayer.Core.ViewModel.Configuracao;
 using Sprayer.Traducao;
 using System.Threading.Tasks;
-using Solribex;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Solribex.Presentation.View.Extensions;
 
 namespace Sprayer.View.Configuracao
 {

@@ -2,7 +2,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Sprayer.Core.ViewModel;
 using Sprayer.Core.ViewModel.Configuracao;
-using Solribex.Presentation.View;
+using Verion.Presentation.View;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -29,7 +29,7 @@ namespace Sprayer.View.Configuracao
         /// <summary>
         /// Presenting the screen just forwards to the view model's use case.
         /// </summary>
-        public Task<Solribex.Void> RunAsync(Solribex.Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default) =>
+        public Task<Verion.Void> RunAsync(Verion.Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default) =>
             ViewModel.RunAsync(input, context, cancellationToken);
 
         /// <summary>

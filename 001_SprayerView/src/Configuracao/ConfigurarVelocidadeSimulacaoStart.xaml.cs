@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Verion.Presentation.View;
 using Verion.Presentation.View.UseCase;
-using Verion.Presentation.View.UseCase.Io;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Void = Verion.Void;

@@ -9,7 +9,6 @@ using void_ = Verion.Void;
 
 namespace Sprayer.View.Configuracao
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DoseTeorica : ContentPageComEntryEdit, PresenterBase<DoseTeoricaViewModel, void_, void_>
     {
         public DoseTeorica()

@@ -1,17 +1,17 @@
 using System.Runtime.CompilerServices;
-using Solribex;
-using Solribex.Mathematics.Infrastructure.Shapefile;
-using Solribex.Mathematics.Infrastructure.Shapefile.DBase;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.Components.XamarinForms;
-using Solribex.Presentation.View.UseCase;
+using Verion;
+using Verion.Mathematics.Infrastructure.Shapefile;
+using Verion.Mathematics.Infrastructure.Shapefile.DBase;
+using Verion.Presentation.View;
+using Verion.Presentation.View.Components.XamarinForms;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Sprayer.Core.ViewModel.Configuracao;
 using System;
 using System.Threading.Tasks;
-using Void = Solribex.Void;
+using Void = Verion.Void;
 
 #pragma warning disable 1591
 
@@ -49,12 +49,12 @@ namespace Sprayer.View.Configuracao
             // empty.
             ShapeUIDoseTeorica.Clear();
 
-            var resultShape = await Solribex.TaskExtensions.WithSync(FilePicker.PickAsync(new PickOptions
+            var resultShape = await Verion.TaskExtensions.WithSync(FilePicker.PickAsync(new PickOptions
             {
                 PickerTitle = "Selecione um Arquivo .shp"
             }));
 
-            var resultAttributes = await Solribex.TaskExtensions.WithSync(FilePicker.PickAsync(new PickOptions
+            var resultAttributes = await Verion.TaskExtensions.WithSync(FilePicker.PickAsync(new PickOptions
             {
                 PickerTitle = "Selecione um Arquivo .dbf"
             }));
@@ -62,8 +62,8 @@ namespace Sprayer.View.Configuracao
             // Both files are required; if the user cancels either picker, nothing is loaded.
             if (resultShape != null && resultAttributes != null)
             {
-                var streamShape = await Solribex.TaskExtensions.WithSync(resultShape.OpenReadAsync());
-                var streamAttributes = await Solribex.TaskExtensions.WithSync(resultAttributes.OpenReadAsync());
+                var streamShape = await Verion.TaskExtensions.WithSync(resultShape.OpenReadAsync());
+                var streamAttributes = await Verion.TaskExtensions.WithSync(resultAttributes.OpenReadAsync());
                 var shapeMap = ShapefileParser.ReadShapeFile(streamShape, streamAttributes, out var dbfReadSession);
 
                 ShapeUIDoseTeorica.LoadShapefile(shapeMap);

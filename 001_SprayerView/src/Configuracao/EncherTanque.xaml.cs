@@ -2,15 +2,15 @@ using Sprayer.Core.ViewModel.Configuracao;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using static System.String;
 namespace Sprayer.View.Configuracao
 {
 	[XamlCompilation(XamlCompilationOptions.Compile)]
-	public partial class EncherTanque :  ContentPageComEntryEdit, PresenterBase<EncherTanqueViewModel, Solribex.Void, Solribex.Void>
+	public partial class EncherTanque :  ContentPageComEntryEdit, PresenterBase<EncherTanqueViewModel, Verion.Void, Verion.Void>
 	{
 		public EncherTanque(Sprayer.Core.ViewModel.Configuracao.EncherTanqueViewModel encherTanqueViewModel, NavigationController navigationController) : base(navigationController)
 		{
@@ -34,7 +34,7 @@ namespace Sprayer.View.Configuracao
 		/// The page only forwards to its view model, so the fill workflow, its cancellation and its
 		/// result are all decided there.
 		/// </summary>
-		public Task<Solribex.Void> RunAsync(Solribex.Void input, Solribex.Presentation.View.PresentationExecutionContext context, CancellationToken cancellationToken = default)
+		public Task<Verion.Void> RunAsync(Verion.Void input, Verion.Presentation.View.PresentationExecutionContext context, CancellationToken cancellationToken = default)
 		{
 			return ModeloApresentacao.RunAsync(input, context, cancellationToken);
 		}

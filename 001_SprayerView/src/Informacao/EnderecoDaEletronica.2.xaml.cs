@@ -1,5 +1,5 @@
 using System;
-using Solribex.Presentation.View.UseCase;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Sprayer.Core.ViewModel.Informacao;
@@ -7,7 +7,7 @@ using Sprayer.Core.ViewModel.Informacao;
 namespace Sprayer.View.Informacao
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class EnderecoDaEletronica : ContentPage, PresenterBase<EnderecoDaEletronicaViewModel, Solribex.Void, Solribex.Void>
+    public partial class EnderecoDaEletronica : ContentPage, PresenterBase<EnderecoDaEletronicaViewModel, Verion.Void, Verion.Void>
     {
         /// <summary>
         /// InitializeComponent builds the compiled XAML; its bindings reach ModeloApresentacao

@@ -6,7 +6,6 @@ namespace Sprayer.View.Informacao
     using Verion.Presentation.View.Layout.XamarinForms;
     using Verion.Presentation.View.Layout.XamarinForms.Controls.DataGrid;
     using Verion.Presentation.View.UseCase;
-    using Verion.Presentation.View.UseCase.Navigation;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
 

@@ -1,17 +1,14 @@
-using Sprayer.AppWindowsMobile.Services;
-using Sprayer.Core.Services;
 using Sprayer.Core.ViewModel.Informacao;
 using Sprayer.View.PopUp;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Solribex;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.Base;
-using Solribex.Presentation.View.ComponentsForms;
-using Solribex.Presentation.View.UseCase;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using Void = Verion.Void;
 
 
 namespace Sprayer.View.Informacao

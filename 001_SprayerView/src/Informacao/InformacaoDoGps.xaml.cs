@@ -3,9 +3,9 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Sprayer.Core.ViewModel.Informacao;
-using Solribex;
-using Solribex.Presentation.View.UseCase;
-using Solribex.Presentation.View;
+using Verion;
+using Verion.Presentation.View.UseCase;
+using Verion.Presentation.View;
 
 namespace Sprayer.View.Informacao
 {

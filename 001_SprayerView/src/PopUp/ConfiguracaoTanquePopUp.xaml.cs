@@ -1,9 +1,9 @@
 using Sprayer.Core.ViewModel.PopUp;
 using System.Threading.Tasks;
 using System.Threading;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
-using Solribex;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
+using Verion;
 using Xamarin.Forms.Xaml;
 
 namespace Sprayer.View.PopUp

@@ -1,8 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
-using Sprayer.Core.ViewModel.ControleManual;
 using Sprayer.Core.ViewModel.PopUp;
-using Sprayer.View.Base;
 using Verion;
 using Verion.Presentation.View;
 using Verion.Presentation.View.UseCase;

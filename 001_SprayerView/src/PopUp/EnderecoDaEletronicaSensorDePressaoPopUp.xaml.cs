@@ -4,13 +4,12 @@ using Sprayer.Core.ViewModel.PopUp;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Solribex;
-using Solribex.Model.Emulator.Xamarin;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Void = Solribex.Void;
+using Void = Verion.Void;
 
 namespace Sprayer.View.PopUp
 {

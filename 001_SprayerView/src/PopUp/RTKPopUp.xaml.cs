@@ -3,9 +3,9 @@ using Sprayer.Conversor;
 using Sprayer.Core.ViewModel.PopUp;
 using System.Threading;
 using System.Threading.Tasks;
-using Solribex;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

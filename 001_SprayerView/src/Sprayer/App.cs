@@ -3,14 +3,14 @@ using Sprayer.View.PopUp;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Solribex;
-using Solribex.Model.Emulator.Xamarin;
-using Solribex.Model.Serializer.JSon;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion;
+using Verion.Model.Emulator.Xamarin;
+using Verion.Model.Serializer.JSon;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using Void = Solribex.Void;
+using Void = Verion.Void;
 
 namespace Sprayer
 {

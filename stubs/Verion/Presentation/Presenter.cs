@@ -70,3 +70,14 @@ namespace Verion.Presentation.View.Global
     {
     }
 }
+
+namespace Verion.Presentation.View
+{
+    using Verion.Presentation.View.UseCase;
+
+    /// <summary>The older form of a presenter: a page that runs its ViewModel.</summary>
+    public interface IPresenterHandleBase<TViewModel> : Presenter<Void, Void>, PresenterHandle, IDisposable
+    {
+        TViewModel ViewModel { get; }
+    }
+}

@@ -1,8 +1,8 @@
 using Rg.Plugins.Popup.Pages;
 using Sprayer.Core.ViewModel.PopUp.Avisos;
-using Solribex;
-using Solribex.Presentation.View;
-using Solribex.Presentation.View.UseCase;
+using Verion;
+using Verion.Presentation.View;
+using Verion.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
