@@ -33,8 +33,23 @@ namespace Sprayer.Host
             var app = new App();
             Application.Current = app;
             app.SendStart();
-            app.MainPage.Layout(new Rectangle(Point.Zero, Device.Info.ScaledScreenSize));
+            Desenhar(app.MainPage);
+            ((NavigationPage)app.MainPage).Pushed += (_, e) => Desenhar(e.Page);
             return app;
+        }
+
+        /// <summary>
+        /// Lays the page out on the screen, as its renderers would: every element of it is given
+        /// to the platform first, since Xamarin.Forms lays out only what a platform holds.
+        /// </summary>
+        private static void Desenhar(Page pagina)
+        {
+            foreach (var elemento in Program.Descendentes(pagina).OfType<VisualElement>())
+            {
+                elemento.IsPlatformEnabled = true;
+            }
+
+            pagina.Layout(new Rectangle(Point.Zero, Device.Info.ScaledScreenSize));
         }
 
         /// <summary>A tap on the view, as the platform sends it to each of its tap recognizers.</summary>
@@ -42,12 +57,9 @@ namespace Sprayer.Host
         {
             foreach (var toque in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
             {
-                EnviarToque.Invoke(toque, new object[] { view });
+                toque.SendTapped(view);
             }
         }
-
-        private static readonly MethodInfo EnviarToque =
-            typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic);
 
         public static void Iniciar()
         {
@@ -56,6 +68,7 @@ namespace Sprayer.Host
             Device.PlatformServices = new Servicos();
             Device.Info = new Informacoes();
             DependencyService.Register<ISystemResourcesProvider, RecursosDoSistema>();
+            Rg.Plugins.Popup.Services.PopupNavigation.Instance.Pushed += (_, e) => Desenhar(e.Page);
             MessagingCenter.Subscribe<Page, AlertArguments>(Assinante, Page.AlertSignalName, (pagina, alerta) =>
             {
                 alertas.Add(alerta.Title + ": " + alerta.Message);

@@ -1,4 +1,5 @@
 // Stand-in for Rg.Plugins.Popup's popup stack: the pop-ups open, the top one last.
+using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Pages;
@@ -6,6 +7,16 @@ using Xamarin.Forms;
 
 namespace Rg.Plugins.Popup.Services
 {
+    public class PopupNavigationEventArgs : EventArgs
+    {
+        public PopupNavigationEventArgs(PopupPage page)
+        {
+            Page = page;
+        }
+
+        public PopupPage Page { get; }
+    }
+
     public class PopupNavigation
     {
         private readonly List<PopupPage> pilha = new List<PopupPage>();
@@ -14,9 +25,13 @@ namespace Rg.Plugins.Popup.Services
 
         public IReadOnlyList<PopupPage> PopupStack => pilha;
 
+        /// <summary>Raised when a pop-up opens; the platform lays it out then.</summary>
+        public event EventHandler<PopupNavigationEventArgs> Pushed;
+
         public Task PushAsync(PopupPage page, bool animate = true)
         {
             pilha.Add(page);
+            Pushed?.Invoke(this, new PopupNavigationEventArgs(page));
             page.SendAppearing();
             return Task.CompletedTask;
         }

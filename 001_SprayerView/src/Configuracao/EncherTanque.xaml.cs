@@ -14,11 +14,11 @@ namespace Sprayer.View.Configuracao
 	{
 		public EncherTanque(Sprayer.Core.ViewModel.Configuracao.EncherTanqueViewModel encherTanqueViewModel, NavigationController navigationController) : base(navigationController)
 		{
-			InitializeComponent ();
 			// XAML bindings reference this page by x:Name and read ModeloApresentacao, while
-			// BindingContext also points at the same view model; both must be set here, after
+			// BindingContext also points at the same view model; both must be set here, before
 			// InitializeComponent, so the bindings resolve.
 			BindingContext = ModeloApresentacao = encherTanqueViewModel;
+			InitializeComponent ();
 		}
 
 		public Core.ViewModel.Configuracao.EncherTanqueViewModel ModeloApresentacao { get; }

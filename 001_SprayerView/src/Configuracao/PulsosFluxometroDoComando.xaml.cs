@@ -16,10 +16,10 @@ namespace Sprayer.View.Configuracao {
         /// page only hosts it.
         /// </summary>
         public PulsosFluxometroDoComando(PulsosFluxometroDoComandoViewModel pulsosFluxometroDoComandoViewModel, NavigationController navigationController) : base(navigationController) {
-            this.InitializeComponent();
-            // Set after InitializeComponent; the XAML bindings read ModeloApresentacao through the
-            // page reference, so it must be assigned before the page is shown.
+            // Set before InitializeComponent; the XAML bindings read ModeloApresentacao through the
+            // page reference, so it must be assigned before they are built.
             this.BindingContext = this.ModeloApresentacao = pulsosFluxometroDoComandoViewModel;
+            this.InitializeComponent();
         }
         
         public PulsosFluxometroDoComandoViewModel ModeloApresentacao { get; }

@@ -23,11 +23,11 @@ namespace Sprayer.View.PopUp
         /// </summary>
         public EnderecoDaEletronicaSensorDePressaoPopUp(EnderecoDaEletronicaSensorDePressaoPopUpViewModel enderecoDaEletronicaSensorDePressaoPopUpViewModel) 
         {
-            InitializeComponent();
-            // Set after InitializeComponent; the XAML bindings reach ModeloApresentacao through an
+            // Set before InitializeComponent; the XAML bindings reach ModeloApresentacao through an
             // x:Reference to this page, and a get-only property raises no change notice, so it
-            // must hold its value before the page is shown.
+            // must hold its value before the bindings are built.
             this.BindingContext = ModeloApresentacao = enderecoDaEletronicaSensorDePressaoPopUpViewModel;
+            InitializeComponent();
         }
         #endregion
 

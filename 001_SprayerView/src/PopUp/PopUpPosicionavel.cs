@@ -15,6 +15,7 @@ namespace Sprayer.View.PopUp
         public void AtualizarPosicao(VisualElement referencia)
         {
             this.referencia = referencia;
+            PosicionamentoPopUp.Posicionar(this, referencia);
         }
 
         protected override void OnSizeAllocated(double width, double height)
@@ -32,7 +33,7 @@ namespace Sprayer.View.PopUp
         /// </summary>
         public static void Posicionar(PopupPage popUp, VisualElement referencia)
         {
-            if (popUp.Content == null || referencia == null || referencia.Width <= 0) return;
+            if (popUp.Content == null || referencia == null || referencia.Width <= 0 || popUp.Width <= 0) return;
 
             double x = 0, y = 0;
             for (var elemento = referencia; elemento != null; elemento = elemento.Parent as VisualElement)
