@@ -52,9 +52,10 @@ namespace Sprayer.Host
             pagina.Layout(new Rectangle(Point.Zero, Device.Info.ScaledScreenSize));
         }
 
-        /// <summary>A tap on the view, as the platform sends it to each of its tap recognizers.</summary>
+        /// <summary>A tap on the view, as the platform sends it to each of its tap recognizers; a disabled view takes none.</summary>
         public static void Tocar(Xamarin.Forms.View view)
         {
+            if (!view.IsEnabled) return;
             foreach (var toque in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
             {
                 toque.SendTapped(view);

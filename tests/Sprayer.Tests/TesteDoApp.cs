@@ -34,6 +34,11 @@ namespace Sprayer.Tests
         /// <summary>Taps the element that shows the text, on the page in front.</summary>
         protected void Tocar(string texto) => PlataformaHeadless.Tocar(Tocavel(Topo, texto));
 
+        /// <summary>Taps the element of the page in front whose tap runs the command.</summary>
+        protected void Tocar(System.Windows.Input.ICommand comando)
+            => PlataformaHeadless.Tocar(Elementos<Xamarin.Forms.View>(Topo)
+                .First(view => view.GestureRecognizers.OfType<TapGestureRecognizer>().Any(toque => toque.Command == comando)));
+
         protected static Xamarin.Forms.View Tocavel(Element raiz, string texto)
         {
             Element elemento = Elementos<Label>(raiz).First(rotulo => rotulo.Text == texto);

@@ -111,15 +111,13 @@ namespace Sprayer.Core.ViewModel.Configuracao
             }
         }
 
-        public string EnderecoSelecionado
+        public int EnderecoSelecionado
         {
-            get => enderecoSelecionado.ToString();
+            get => enderecoSelecionado;
             set
             {
                 if (Equals(EnderecoSelecionado, value) == true) return;
-                // int.Parse throws on text that is not a whole number; the address list only
-                // offers integers.
-                enderecoSelecionado = int.Parse(value);
+                enderecoSelecionado = value;
                 OnPropertyChanged(nameof(EnderecoSelecionado));
             }
         }
