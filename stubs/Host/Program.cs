@@ -20,7 +20,7 @@ namespace Sprayer.Host
 
         /// <summary>The texts of the page's labels, in the order they are laid out.</summary>
         public static string[] Textos(Element raiz)
-            => Descendentes(raiz).OfType<Label>().Select(rotulo => rotulo.Text).Where(texto => !string.IsNullOrEmpty(texto)).ToArray();
+            => Descendentes(raiz).OfType<Label>().Select(rotulo => rotulo.FormattedText?.ToString() ?? rotulo.Text).Where(texto => !string.IsNullOrEmpty(texto)).ToArray();
 
         public static System.Collections.Generic.IEnumerable<Element> Descendentes(Element raiz)
             => new[] { raiz }.Concat(raiz.LogicalChildren.SelectMany(Descendentes));

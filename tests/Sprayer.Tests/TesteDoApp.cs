@@ -5,6 +5,7 @@ using System.Threading;
 using Rg.Plugins.Popup.Services;
 using Sprayer.Host;
 using Sprayer.View;
+using Verion.Presentation.View.Layout.XamarinForms.Controls;
 using Xamarin.Forms;
 using Xunit;
 
@@ -39,9 +40,15 @@ namespace Sprayer.Tests
             => PlataformaHeadless.Tocar(Elementos<Xamarin.Forms.View>(Topo)
                 .First(view => view.GestureRecognizers.OfType<TapGestureRecognizer>().Any(toque => toque.Command == comando)));
 
+        /// <summary>Taps the element of the page in front that shows the embedded image.</summary>
+        protected void TocarNaImagem(string recurso)
+            => PlataformaHeadless.Tocar(Tocavel(Elementos<ImageVerion>(Topo).First(imagem => imagem.Source == recurso)));
+
         protected static Xamarin.Forms.View Tocavel(Element raiz, string texto)
+            => Tocavel(Elementos<Label>(raiz).First(rotulo => rotulo.Text == texto));
+
+        private static Xamarin.Forms.View Tocavel(Element elemento)
         {
-            Element elemento = Elementos<Label>(raiz).First(rotulo => rotulo.Text == texto);
             while (!(elemento is Xamarin.Forms.View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any()))
             {
                 elemento = elemento.Parent;
