@@ -1,5 +1,6 @@
 // Stand-in for the Verion framework's navigation: shows a presenter's page (a pop-up on the popup
 // stack, any other page on the app's NavigationPage) and awaits the presenter's run.
+using System.Linq;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;
@@ -30,9 +31,17 @@ namespace Verion.Presentation.View
             {
                 await Navegacao.PushPopupAsync(popup, animado);
             }
-            else if (presenter is Page pagina)
+            else if (presenter is Page pagina && Navegacao.NavigationStack.Contains(pagina))
             {
-                await Navegacao.PushAsync(pagina, animado);
+                // A page that is already shown comes back to the front.
+                while (Navegacao.NavigationStack.Last() != pagina)
+                {
+                    await Navegacao.PopAsync(animado);
+                }
+            }
+            else if (presenter is Page outra)
+            {
+                await Navegacao.PushAsync(outra, animado);
             }
 
             return await presenter.RunAsync(input, new PresentationExecutionContext());
