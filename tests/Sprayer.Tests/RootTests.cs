@@ -56,7 +56,7 @@ namespace Sprayer.Tests
             var popUp = (PopUpPosicionavel)Topo;
             Assert.IsType(menu, popUp);
             var conteudo = popUp.Content;
-            Assert.NotEqual(0, conteudo.Margin.Left + conteudo.Margin.Top);
+            Assert.NotEqual(0, conteudo.TranslationX + conteudo.TranslationY);
 
             popUp.SendBackButtonPressed();
             Assert.Same(Root, Topo);

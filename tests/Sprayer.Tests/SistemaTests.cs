@@ -110,7 +110,7 @@ namespace Sprayer.Tests
 
             Tocar(vm.AvisoInverterLeituraDoSensorPopUp);
             var aviso = Assert.IsType<AvisoInverterLeituraDoSensorPopUp>(Topo);
-            Assert.NotEqual(default(Thickness), aviso.Content.Margin);
+            Assert.NotEqual(0, aviso.Content.TranslationX + aviso.Content.TranslationY);
             aviso.SendBackgroundClick();
             Assert.Same(botoeira, Topo);
 

@@ -45,7 +45,8 @@ namespace Sprayer.View.PopUp
             var conteudo = popUp.Content;
             var esquerda = x + referencia.Width + conteudo.Width <= popUp.Width ? x + referencia.Width : x - conteudo.Width;
             var topo = Math.Min(y, popUp.Height - conteudo.Height);
-            conteudo.Margin = new Thickness(Math.Max(0, esquerda), Math.Max(0, topo), 0, 0);
+            conteudo.TranslationX = Math.Max(0, esquerda) - conteudo.X;
+            conteudo.TranslationY = Math.Max(0, topo) - conteudo.Y;
         }
     }
 }
