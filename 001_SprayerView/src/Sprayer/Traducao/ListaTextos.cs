@@ -136,6 +136,7 @@ namespace Sprayer.Traducao
         public const string DistanciaEntreGpsEaSecaoCentralTitulo = "Distância entre o GPS e a seção central";
         public const string DistanciaEntreGpsEaSecaoCentralParaFrente = "Para frente";
         public const string DistanciaEntreGpsEaSecaoCentralParaTras = "Para trás";
+        public const string DistanciaEntreGpsEaSecaoCentralValorDistancia = "Distância (m)";
         public const string DoseTeoricaTitulo = "Dose teórica";
         public const string DoseTeoricaConfiguracao = "Configuração";
         public const string DoseTeoricaTaxaFixa = "Taxa fixa";
