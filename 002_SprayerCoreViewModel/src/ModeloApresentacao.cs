@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Sprayer.Core.Estados;
-using Verion;
 using Verion.Domain.Application.Messaging;
 using Verion.Presentation.View;
 using Verion.Presentation.View.UseCase;
@@ -48,23 +47,13 @@ namespace Sprayer.Core.ViewModel
         public bool UILivre
         {
             get => uiLivre;
-            set
-            {
-                if (uiLivre == value) return;
-                uiLivre = value;
-                OnPropertyChanged();
-            }
+            set => Definir(ref uiLivre, value);
         }
 
         public bool ExibirCarregamento
         {
             get => exibirCarregamento;
-            set
-            {
-                if (exibirCarregamento == value) return;
-                exibirCarregamento = value;
-                OnPropertyChanged();
-            }
+            set => Definir(ref exibirCarregamento, value);
         }
 
         public virtual async void TaskBtnVoltar()
