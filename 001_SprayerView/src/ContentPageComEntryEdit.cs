@@ -3,18 +3,15 @@ using Xamarin.Forms;
 
 namespace Sprayer.View
 {
-    /// <summary>A screen page that keeps the navigation that shows it.</summary>
+    /// <summary>A screen page; it is built with the navigation that shows it, and needs nothing from it.</summary>
     public class ContentPageComEntryEdit : ContentPage
     {
-        private readonly NavigationController navigationController;
-
         public ContentPageComEntryEdit()
         {
         }
 
         public ContentPageComEntryEdit(NavigationController navigationController)
         {
-            this.navigationController = navigationController;
         }
     }
 }

@@ -31,7 +31,6 @@ namespace Sprayer.Host
             alertas.Clear();
             Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAllAsync();
             var app = new App();
-            Application.Current = app;
             app.SendStart();
             Desenhar(app.MainPage);
             ((NavigationPage)app.MainPage).Pushed += (_, e) => Desenhar(e.Page);
