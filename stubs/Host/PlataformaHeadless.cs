@@ -1,6 +1,7 @@
 // Stand-in for the renderer (Xamarin.Forms' platform on the tablet): no platform runs on these
 // machines, so this one draws nothing. It gives Device a real timer and runs main-thread calls at
-// once, answers the alerts the app shows and keeps them so they can be read.
+// once, answers the alerts the app shows and keeps them so they can be read, and gives the focus
+// to what asks for it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,7 +34,11 @@ namespace Sprayer.Host
             var app = new App();
             app.SendStart();
             Desenhar(app.MainPage);
-            ((NavigationPage)app.MainPage).Pushed += (_, e) => Desenhar(e.Page);
+            ((NavigationPage)app.MainPage).Pushed += (_, e) =>
+            {
+                Desenhar(e.Page);
+                e.Page.SendAppearing();
+            };
             return app;
         }
 
@@ -46,15 +51,25 @@ namespace Sprayer.Host
             foreach (var elemento in Program.Descendentes(pagina).OfType<VisualElement>())
             {
                 elemento.IsPlatformEnabled = true;
+                elemento.FocusChangeRequested -= Focar;
+                elemento.FocusChangeRequested += Focar;
             }
 
             pagina.Layout(new Rectangle(Point.Zero, Device.Info.ScaledScreenSize));
         }
 
-        /// <summary>A tap on the view, as the platform sends it to each of its tap recognizers; a disabled view takes none.</summary>
+        /// <summary>A focus request (Focus(), Unfocus()), answered as a renderer does: the element gets or loses the focus.</summary>
+        private static void Focar(object elemento, VisualElement.FocusRequestArgs pedido)
+        {
+            ((IVisualElementController)elemento).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, pedido.Focus);
+            pedido.Result = true;
+        }
+
+        /// <summary>A tap on the view, as the platform sends it to each of its tap recognizers (an entry takes the focus); a disabled view takes none.</summary>
         public static void Tocar(Xamarin.Forms.View view)
         {
             if (!view.IsEnabled) return;
+            if (view is Entry) view.Focus();
             foreach (var toque in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
             {
                 toque.SendTapped(view);

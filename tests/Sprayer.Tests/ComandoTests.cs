@@ -5,9 +5,12 @@ using NetTopologySuite.Geometries;
 using Sprayer.Core.Estados;
 using Sprayer.Host;
 using Sprayer.View.Configuracao;
+using Sprayer.View.EditarDados;
 using Sprayer.View.PopUp.Avisos;
 using Sprayer.View.Teste;
 using Verion.Presentation.View.Components.XamarinForms;
+using Verion.Presentation.View.Layout.XamarinForms.Controls;
+using Verion.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao;
 using Xamarin.Essentials;
 using Xunit;
 
@@ -92,6 +95,42 @@ namespace Sprayer.Tests
             Assert.Contains(Textos(novoValor), texto => texto.EndsWith("349"));
             Tocar("Confirmar");
             Assert.Same(calcular, Topo);
+        }
+
+        [Fact]
+        public void OCampoDeCalcularPulsosEEditadoNaPaginaDeEdicao()
+        {
+            AbrirInformacoes();
+            Tocar("Confirmar informações");
+            var vm = ((TesteDeCalibracaoDoComando)Topo).ModeloApresentacao;
+            Tocar("Ligar pulverização");
+            Tocar("Ligar");
+            Esperar(() => vm.Estado == EstadosDoTesteDeCalibracao.ColetaLiberada);
+            Tocar("Desligar pulverização");
+            Tocar("Calcular pulsos");
+            var calcular = (CalcularPulsosFluxometroComando)Topo;
+            Elementos<ListaSelecaoBorda>(calcular).Single().SelectedIndex = 0;
+            var campo = Elementos<ProportionalNumericEntry>(calcular).Single();
+
+            PlataformaHeadless.Tocar(campo);
+            var editor = Assert.IsType<EntryEditarDados>(Topo);
+            Assert.Equal("Volume coletado por bico (mL)", editor.Titulo);
+            var entrada = Elementos<ProportionalNumericEntry>(editor).Single();
+            Assert.True(entrada.IsFocused);
+            entrada.Text = "1000";
+            Tocar("Confirmar");
+            Assert.Same(calcular, Topo);
+            Assert.Equal("1000", campo.Text);
+
+            PlataformaHeadless.Tocar(campo);
+            Elementos<ProportionalNumericEntry>(Topo).Single().Text = "5";
+            Tocar("Cancelar");
+            Assert.Same(calcular, Topo);
+            Assert.Equal("1000", campo.Text);
+            Assert.Equal(1000, calcular.ModeloApresentacao.VolumeColetadoPorBico);
+
+            Tocar("Confirmar");
+            Assert.Contains(Textos(Topo), texto => texto.EndsWith("169"));
         }
 
         [Fact]
