@@ -1,7 +1,7 @@
 // Stand-in for the renderer (Xamarin.Forms' platform on the tablet): no platform runs on these
 // machines, so this one draws nothing. It gives Device a real timer and runs main-thread calls at
-// once, answers the alerts the app shows and keeps them so they can be read, and gives the focus
-// to what asks for it.
+// once, answers the alerts the app shows and keeps them so they can be read, gives the focus to
+// what asks for it, and tells a pushed page that it appears.
 using System;
 using System.Collections.Generic;
 using System.IO;
