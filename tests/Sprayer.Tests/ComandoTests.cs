@@ -55,7 +55,7 @@ namespace Sprayer.Tests
         [Fact]
         public void OTesteDeCalibracaoSegueSeusEstadosAteCalcularOsPulsos()
         {
-            AbrirInformacoes();
+            var informacoes = AbrirInformacoes();
             Tocar("Confirmar informações");
             var teste = Assert.IsType<TesteDeCalibracaoDoComando>(Topo);
             var vm = teste.ModeloApresentacao;
@@ -64,6 +64,7 @@ namespace Sprayer.Tests
             Assert.IsType<AvisoTesteDeCalibracaoComandoPopUp>(Topo);
             Tocar("Não");
             Assert.Equal(EstadosDoTesteDeCalibracao.Parado, vm.Estado);
+            Assert.False(informacoes.ModeloApresentacao.UILivre);
             Assert.Contains("Pronto para ligar a pulverização", Textos(teste));
 
             Tocar("Ligar pulverização");
@@ -182,6 +183,12 @@ namespace Sprayer.Tests
             Assert.IsType<LarguraDasSecoes>(Topo);
             Tocar("Cancelar");
 
+            Root.ModeloApresentacao.SprayerViewModel.TipoControlador = (EnumTipoControlador)99;
+            Tocar("Confirmar");
+            Assert.True(dose.ModeloApresentacao.UILivre);
+            Assert.Same(dose, Topo);
+
+            Root.ModeloApresentacao.SprayerViewModel.TipoControlador = EnumTipoControlador.Simulacao;
             Tocar("Confirmar");
             Assert.NotNull(Root.ModeloApresentacao.Bus.Maquina.ConfiguracaoDe(Root.ModeloApresentacao.SessaoUsuario.IdentidadeDispositivo));
             Assert.EndsWith("Configurações alteradas com sucesso!", PlataformaHeadless.Alertas.Last());

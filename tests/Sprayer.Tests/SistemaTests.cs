@@ -6,6 +6,7 @@ using Sprayer.Core.Estados;
 using Sprayer.Host;
 using Sprayer.View.Configuracao;
 using Sprayer.View.Informacao;
+using Sprayer.View.PopUp;
 using Sprayer.View.PopUp.Avisos;
 using Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer;
 using Verion.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao;
@@ -29,7 +30,10 @@ namespace Sprayer.Tests
         [Fact]
         public void CadaCaixaGravaSuaInstalacaoEHabilitaSeuConfigurar()
         {
-            var instalacao = AbrirInstalacao();
+            Tocar("Sistema");
+            var menu = Assert.IsType<SistemaPopUp>(Topo).ModeloApresentacao;
+            Tocar("Configuração de instalação");
+            var instalacao = Assert.IsType<ConfiguracaoDeInstalacao>(Topo);
             var vm = instalacao.ModeloApresentacao;
             var clone = Root.ModeloApresentacao.SprayerViewModel.PulverizacaoClone;
 
@@ -44,6 +48,7 @@ namespace Sprayer.Tests
             Assert.IsType<ConfigurarGuiaDeNavegacao>(Topo);
             Tocar("Cancelar");
             Assert.Same(instalacao, Topo);
+            Assert.Equal(EstadosDoBotao.Pressionado, menu.EstadoConfiguracao);
 
             vm.PilotoAutomaticoCheckBox = true;
             vm.BotoeiraDeTrabalhoCheckBox = true;
@@ -54,6 +59,7 @@ namespace Sprayer.Tests
 
             Tocar("Cancelar");
             Assert.Same(Root, Topo);
+            Assert.Equal(EstadosDoBotao.Normal, menu.EstadoConfiguracao);
         }
 
         [Fact]
@@ -87,6 +93,7 @@ namespace Sprayer.Tests
             Root.ModeloApresentacao.SprayerViewModel.TipoControlador = (EnumTipoControlador)99;
             await Assert.ThrowsAsync<InvalidOperationException>(() => velocidade.ModeloApresentacao.TaskBtnConfirmar());
             Assert.Same(velocidade, Topo);
+            Assert.True(velocidade.ModeloApresentacao.UILivre);
         }
 
         [Fact]
@@ -113,6 +120,7 @@ namespace Sprayer.Tests
             Assert.NotEqual(0, aviso.Content.TranslationX + aviso.Content.TranslationY);
             aviso.SendBackgroundClick();
             Assert.Same(botoeira, Topo);
+            Assert.Equal(EstadosDoBotao.Pressionado, instalacao.ModeloApresentacao.EstadoBtnBotoeiraDeTrabalho);
 
             Tocar("Confirmar");
             Assert.NotNull(Root.ModeloApresentacao.Bus.Maquina.ConfiguracaoDe(Dispositivo));
@@ -134,14 +142,17 @@ namespace Sprayer.Tests
         public void VelocidadeDeSimulacaoMostraSeuAvisoEInformacaoDoSistemaVolta()
         {
             Tocar("Sistema");
+            var menu = Assert.IsType<SistemaPopUp>(Topo).ModeloApresentacao;
             Tocar("Velocidade de simulação");
             var velocidade = Assert.IsType<ConfigurarVelocidadeSimulacaoStart>(Topo);
             Tocar(velocidade.ModeloApresentacao.BtnInformacaoAvisoVelocidade);
             Assert.IsType<AvisoVelocidade>(Topo);
             Topo.SendBackButtonPressed();
             Assert.Same(velocidade, Topo);
+            Assert.Equal(EstadosDoBotao.Pressionado, menu.EstadoVelocidadeSimulacao);
             Tocar("Cancelar");
             Assert.Same(Root, Topo);
+            Assert.Equal(EstadosDoBotao.Normal, menu.EstadoVelocidadeSimulacao);
 
             Tocar("Sistema");
             Tocar("Informação do sistema");

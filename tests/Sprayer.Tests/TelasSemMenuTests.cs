@@ -39,12 +39,13 @@ namespace Sprayer.Tests
             Tocar(vm.BtnDeslocamentoDaSecaoCentral);
             Assert.IsType<DistanciaEntreGpsEaSecaoCentral>(Topo);
             Tocar("Cancelar");
-            Assert.True(execucao.IsCompleted);
+            Assert.False(execucao.IsCompleted);
 
             Tocar("Confirmar");
             var enviada = Root.ModeloApresentacao.Bus.Maquina.ConfiguracaoDe(Root.ModeloApresentacao.SessaoUsuario.IdentidadeDispositivo);
             Assert.True(enviada.SecoesDeslocamentoDaSecaoCentral);
             Assert.Same(Root, Topo);
+            Assert.True(execucao.IsCompleted);
         }
 
         [Fact]

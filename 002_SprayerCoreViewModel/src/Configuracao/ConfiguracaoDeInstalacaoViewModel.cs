@@ -296,10 +296,9 @@ namespace Sprayer.Core.ViewModel.Configuracao
             // this one runs. The button shows Pressionado until the sub-screen returns.
             UILivre = false;
             EstadoBtnGuiaDeNavegacao = EstadosDoBotao.Pressionado;
-            // RunAsync completes when the settings screen finishes. This screen then calls Finish
-            // on itself before restoring the button state.
+            // RunAsync completes when the settings screen finishes. This screen stays open, so its
+            // own run goes on until Voltar or Confirmar.
             await NavigationController.RunAsync(configurarGuiaDeNavegacaoViewModel);
-            await Finish(Void.Value);
             // The button goes back to Normal even if the accessory was unchecked meanwhile. That
             // case cannot happen here because the UI is locked.
             EstadoBtnGuiaDeNavegacao = EstadosDoBotao.Normal;
@@ -311,7 +310,6 @@ namespace Sprayer.Core.ViewModel.Configuracao
             UILivre = false;
             EstadoBtnBotoeiraDeTrabalho = EstadosDoBotao.Pressionado;
             await NavigationController.RunAsync(configurarBotoeiraDeTrabalhoViewModel);
-            await Finish(Void.Value);
             EstadoBtnBotoeiraDeTrabalho = EstadosDoBotao.Normal;
             UILivre = true;
         }
@@ -321,7 +319,6 @@ namespace Sprayer.Core.ViewModel.Configuracao
             UILivre = false;
             EstadoBtnSimularVelocidadeNoStart = EstadosDoBotao.Pressionado;
             await NavigationController.RunAsync(configurarVelocidadeSimulacaoStartViewModel);
-            await Finish(Void.Value);
             EstadoBtnSimularVelocidadeNoStart = EstadosDoBotao.Normal;
             UILivre = true;
         }
@@ -331,7 +328,6 @@ namespace Sprayer.Core.ViewModel.Configuracao
             UILivre = false;
             EstadoBtnProduto = EstadosDoBotao.Pressionado;
             await NavigationController.RunAsync(configurarProdutoViewModel);
-            await Finish(Void.Value);
             EstadoBtnProduto = EstadosDoBotao.Normal;
             UILivre = true;
         }
@@ -357,32 +353,40 @@ namespace Sprayer.Core.ViewModel.Configuracao
             // cast to the type matching TipoControlador. If the clone's runtime type does not
             // match, the cast throws InvalidCastException before anything is sent.
             AvisosSprayer avisos;
-            switch (SprayerViewModel.TipoControlador)
+            try
             {
-                case EnumTipoControlador.Comando_COM_retorno_calibrado:
-                    var alterarDoseTeoricaComSensorCalibrado = new AlterarPulverizacaoComRetornoCalibrado(
-                        sessaoUsuario.IdentidadeDispositivo,
-                        (PulverizacaoComRetornoCalibrado) SprayerViewModel.PulverizacaoClone);
-                    // NoSync is used for the bus call, but WithSync for the dialog and navigation
-                    // awaits that follow it.
-                    avisos = await Bus.Send(alterarDoseTeoricaComSensorCalibrado).NoSync();
-                    break;
-                case EnumTipoControlador.Comando_SEM_retorno_calibrado:
-                    var alterarDoseTeoricaSemSensorCalibrado = new AlterarPulverizacaoSemRetornoCalibrado(
-                        sessaoUsuario.IdentidadeDispositivo,
-                        (PulverizacaoSemRetornoCalibrado) SprayerViewModel.PulverizacaoClone);
-                    avisos = await Bus.Send(alterarDoseTeoricaSemSensorCalibrado).NoSync();
-                    break;
-                case EnumTipoControlador.Simulacao:
-                    var alterarSimulacaoSemSensorCalibrado = new AlterarPulverizacaoSimulado(
-                        sessaoUsuario.IdentidadeDispositivo,
-                        (PulverizacaoSimulado) SprayerViewModel.PulverizacaoClone);
-                    avisos = await Bus.Send(alterarSimulacaoSemSensorCalibrado).NoSync();
-                    break;
-                default:
-                    // An unknown controller type throws here, after UILivre was set to false, so
-                    // the UI stays locked.
-                    throw new InvalidOperationException("Não possui esse controlador");
+                switch (SprayerViewModel.TipoControlador)
+                {
+                    case EnumTipoControlador.Comando_COM_retorno_calibrado:
+                        var alterarDoseTeoricaComSensorCalibrado = new AlterarPulverizacaoComRetornoCalibrado(
+                            sessaoUsuario.IdentidadeDispositivo,
+                            (PulverizacaoComRetornoCalibrado) SprayerViewModel.PulverizacaoClone);
+                        // NoSync is used for the bus call, but WithSync for the dialog and navigation
+                        // awaits that follow it.
+                        avisos = await Bus.Send(alterarDoseTeoricaComSensorCalibrado).NoSync();
+                        break;
+                    case EnumTipoControlador.Comando_SEM_retorno_calibrado:
+                        var alterarDoseTeoricaSemSensorCalibrado = new AlterarPulverizacaoSemRetornoCalibrado(
+                            sessaoUsuario.IdentidadeDispositivo,
+                            (PulverizacaoSemRetornoCalibrado) SprayerViewModel.PulverizacaoClone);
+                        avisos = await Bus.Send(alterarDoseTeoricaSemSensorCalibrado).NoSync();
+                        break;
+                    case EnumTipoControlador.Simulacao:
+                        var alterarSimulacaoSemSensorCalibrado = new AlterarPulverizacaoSimulado(
+                            sessaoUsuario.IdentidadeDispositivo,
+                            (PulverizacaoSimulado) SprayerViewModel.PulverizacaoClone);
+                        avisos = await Bus.Send(alterarSimulacaoSemSensorCalibrado).NoSync();
+                        break;
+                    default:
+                        // An unknown controller type throws here; the catch below frees the UI.
+                        throw new InvalidOperationException("Não possui esse controlador");
+                }
+            }
+            catch
+            {
+                // A failed send or cast frees the screen again, so the user can go back or retry.
+                UILivre = true;
+                throw;
             }
 
             var tipoControlador = SprayerViewModel.TipoControlador.ToString();

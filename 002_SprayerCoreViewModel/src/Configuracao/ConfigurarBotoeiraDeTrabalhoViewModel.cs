@@ -145,9 +145,6 @@ namespace Sprayer.Core.ViewModel.Configuracao
             UILivre = false;
             EstadoBtnavisoInverterLeituraDoSensor = EstadosDoBotao.Pressionado;
             await NavigationController.RunAsync(avisoInverterLeituraDoSensorPopUp);
-            // Finish runs after the popup closes, so closing the warning also ends this screen's
-            // run.
-            await Finish(Void.Value);
             EstadoBtnavisoInverterLeituraDoSensor = EstadosDoBotao.Normal;
             UILivre = true;
         }
@@ -177,42 +174,50 @@ namespace Sprayer.Core.ViewModel.Configuracao
 
         /// <summary>
         /// Picks the message type from the controller type and casts PulverizacaoClone to match. If
-        /// the clone is not of that type, the cast throws and UILivre stays false.
+        /// the clone is not of that type, the cast throws and UILivre is freed again.
         /// </summary>
         public async Task TaskBtnConfirmar()
         {
             UILivre = false;
             Estados.EnumTipoControlador tipoControlador = SprayerViewModel.TipoControlador;
             AvisosSprayer avisosSprayer;
-            switch (tipoControlador)
+            try
             {
-                case EnumTipoControlador.Comando_COM_retorno_calibrado:
-                    var alterarDoseTeoricaComRetornoCalibrado = new AlterarPulverizacaoComRetornoCalibrado(
-                        sessaoUsuario.IdentidadeDispositivo,
-                        (PulverizacaoComRetornoCalibrado)
-                        SprayerViewModel.PulverizacaoClone);
-                    avisosSprayer = await Bus.Send(alterarDoseTeoricaComRetornoCalibrado)
-                        .NoSync();
-                    break;
-                case EnumTipoControlador.Comando_SEM_retorno_calibrado:
-                    var alterarDoseTeoricaSemRetornoCalibrado = new AlterarPulverizacaoSemRetornoCalibrado(
-                        sessaoUsuario.IdentidadeDispositivo,
-                        (PulverizacaoSemRetornoCalibrado)
-                        SprayerViewModel.PulverizacaoClone);
-                    avisosSprayer = await Bus.Send(alterarDoseTeoricaSemRetornoCalibrado)
-                        .NoSync();
-                    break;
-                case EnumTipoControlador.Simulacao:
-                    var alterarSimulacaoSemRetornoCalibrado = new AlterarPulverizacaoSimulado(
-                        sessaoUsuario.IdentidadeDispositivo,
-                        (PulverizacaoSimulado)SprayerViewModel.PulverizacaoClone);
-                    avisosSprayer = await Bus.Send(alterarSimulacaoSemRetornoCalibrado)
-                        .NoSync();
-                    break;
-                default:
-                    // Any other controller type stops here before anything is sent, and UILivre is
-                    // left false.
-                    throw new InvalidOperationException("Não possui esse controlador");
+                switch (tipoControlador)
+                {
+                    case EnumTipoControlador.Comando_COM_retorno_calibrado:
+                        var alterarDoseTeoricaComRetornoCalibrado = new AlterarPulverizacaoComRetornoCalibrado(
+                            sessaoUsuario.IdentidadeDispositivo,
+                            (PulverizacaoComRetornoCalibrado)
+                            SprayerViewModel.PulverizacaoClone);
+                        avisosSprayer = await Bus.Send(alterarDoseTeoricaComRetornoCalibrado)
+                            .NoSync();
+                        break;
+                    case EnumTipoControlador.Comando_SEM_retorno_calibrado:
+                        var alterarDoseTeoricaSemRetornoCalibrado = new AlterarPulverizacaoSemRetornoCalibrado(
+                            sessaoUsuario.IdentidadeDispositivo,
+                            (PulverizacaoSemRetornoCalibrado)
+                            SprayerViewModel.PulverizacaoClone);
+                        avisosSprayer = await Bus.Send(alterarDoseTeoricaSemRetornoCalibrado)
+                            .NoSync();
+                        break;
+                    case EnumTipoControlador.Simulacao:
+                        var alterarSimulacaoSemRetornoCalibrado = new AlterarPulverizacaoSimulado(
+                            sessaoUsuario.IdentidadeDispositivo,
+                            (PulverizacaoSimulado)SprayerViewModel.PulverizacaoClone);
+                        avisosSprayer = await Bus.Send(alterarSimulacaoSemRetornoCalibrado)
+                            .NoSync();
+                        break;
+                    default:
+                        // Any other controller type stops here before anything is sent.
+                        throw new InvalidOperationException("Não possui esse controlador");
+                }
+            }
+            catch
+            {
+                // A failed send or cast frees the screen again, so the user can go back or retry.
+                UILivre = true;
+                throw;
             }
 
             // Reads the type again after the await, so the error text names the controller type

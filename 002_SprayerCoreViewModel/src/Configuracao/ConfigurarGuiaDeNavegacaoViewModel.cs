@@ -52,42 +52,51 @@ namespace Sprayer.Core.ViewModel.Configuracao
         }
 
         /// <summary>
-        /// The cast of PulverizacaoClone must match the controller type or it throws, leaving
-        /// UILivre false.
+        /// The cast of PulverizacaoClone must match the controller type or it throws, freeing
+        /// UILivre again.
         /// </summary>
         public async Task TaskBtnConfirmar()
         {
             UILivre = false;
             Estados.EnumTipoControlador tipoControlador = SprayerViewModel.TipoControlador;
             AvisosSprayer avisosSprayer;
-            switch (tipoControlador)
+            try
             {
-                case EnumTipoControlador.Comando_COM_retorno_calibrado:
-                    var alterarDoseTeoricaComRetornoCalibrado = new AlterarPulverizacaoComRetornoCalibrado(
-                        sessaoUsuario.IdentidadeDispositivo,
-                        (PulverizacaoComRetornoCalibrado)
-                        SprayerViewModel.PulverizacaoClone);
-                    avisosSprayer = await Bus.Send(alterarDoseTeoricaComRetornoCalibrado)
-                        .NoSync();
-                    break;
-                case EnumTipoControlador.Comando_SEM_retorno_calibrado:
-                    var alterarDoseTeoricaSemRetornoCalibrado = new AlterarPulverizacaoSemRetornoCalibrado(
-                        sessaoUsuario.IdentidadeDispositivo,
-                        (PulverizacaoSemRetornoCalibrado)
-                        SprayerViewModel.PulverizacaoClone);
-                    avisosSprayer = await Bus.Send(alterarDoseTeoricaSemRetornoCalibrado)
-                        .NoSync();
-                    break;
-                case EnumTipoControlador.Simulacao:
-                    var alterarSimulacaoSemRetornoCalibrado = new AlterarPulverizacaoSimulado(
-                        sessaoUsuario.IdentidadeDispositivo,
-                        (PulverizacaoSimulado)SprayerViewModel.PulverizacaoClone);
-                    avisosSprayer = await Bus.Send(alterarSimulacaoSemRetornoCalibrado)
-                        .NoSync();
-                    break;
-                default:
-                    // An unknown controller type sends nothing and leaves UILivre false.
-                    throw new InvalidOperationException("Não possui esse controlador");
+                switch (tipoControlador)
+                {
+                    case EnumTipoControlador.Comando_COM_retorno_calibrado:
+                        var alterarDoseTeoricaComRetornoCalibrado = new AlterarPulverizacaoComRetornoCalibrado(
+                            sessaoUsuario.IdentidadeDispositivo,
+                            (PulverizacaoComRetornoCalibrado)
+                            SprayerViewModel.PulverizacaoClone);
+                        avisosSprayer = await Bus.Send(alterarDoseTeoricaComRetornoCalibrado)
+                            .NoSync();
+                        break;
+                    case EnumTipoControlador.Comando_SEM_retorno_calibrado:
+                        var alterarDoseTeoricaSemRetornoCalibrado = new AlterarPulverizacaoSemRetornoCalibrado(
+                            sessaoUsuario.IdentidadeDispositivo,
+                            (PulverizacaoSemRetornoCalibrado)
+                            SprayerViewModel.PulverizacaoClone);
+                        avisosSprayer = await Bus.Send(alterarDoseTeoricaSemRetornoCalibrado)
+                            .NoSync();
+                        break;
+                    case EnumTipoControlador.Simulacao:
+                        var alterarSimulacaoSemRetornoCalibrado = new AlterarPulverizacaoSimulado(
+                            sessaoUsuario.IdentidadeDispositivo,
+                            (PulverizacaoSimulado)SprayerViewModel.PulverizacaoClone);
+                        avisosSprayer = await Bus.Send(alterarSimulacaoSemRetornoCalibrado)
+                            .NoSync();
+                        break;
+                    default:
+                        // An unknown controller type sends nothing and leaves UILivre false.
+                        throw new InvalidOperationException("Não possui esse controlador");
+                }
+            }
+            catch
+            {
+                // A failed send or cast frees the screen again, so the user can go back or retry.
+                UILivre = true;
+                throw;
             }
 
             // Read again after the await; the message names the type current at that moment.

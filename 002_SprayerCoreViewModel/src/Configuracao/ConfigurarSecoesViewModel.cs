@@ -64,16 +64,10 @@ namespace Sprayer.Core.ViewModel.Configuracao
             this.SprayerViewModel = sprayerViewModel;
             this.sessaoUsuario = sessaoUsuario;
 
-            // The offset flag on the shared clone is reset to false every time this screen is
-            // built, so the checkbox always starts unchecked and any earlier value on the clone is
-            // lost.
-            this.SprayerViewModel.PulverizacaoClone.SecoesDeslocamentoDaSecaoCentral = false;
-
             this.EstadoBtnLarguraDasSecoes = EstadosDoBotao.Normal;
             this.EstadoBtnDistanciaEntreOGpsEAAplicacao = EstadosDoBotao.Normal;
             this.EstadoBtnInerciaDoCoroteDeSecao = EstadosDoBotao.Normal;
-            // The flag was just forced to false, so this always gives Desabilitado. The offset
-            // button only becomes usable once the checkbox is ticked.
+            // The offset button is usable only while the clone's offset flag is on.
             this.EstadoBtnDeslocamentoDaSecaoCentral = this.SprayerViewModel.PulverizacaoClone.SecoesDeslocamentoDaSecaoCentral ? EstadosDoBotao.Normal : EstadosDoBotao.Desabilitado;
             EstadoBtnAviso = EstadosDoBotao.Normal;
 
@@ -199,16 +193,15 @@ namespace Sprayer.Core.ViewModel.Configuracao
         #endregion
 
         /// <summary>
-        /// Locks the UI and shows the button as pressed while the width sub-screen runs. After it
-        /// returns, this screen also finishes. The button is restored to Normal only after both
-        /// awaits, so a throw leaves it pressed and the UI locked.
+        /// Locks the UI and shows the button as pressed while the width sub-screen runs. This
+        /// screen stays open after it returns. The button is restored to Normal only after the
+        /// await, so a throw leaves it pressed and the UI locked.
         /// </summary>
         public async Task TaskBtnLarguraDasSecoes()
         {
             UILivre = false;
             EstadoBtnLarguraDasSecoes = EstadosDoBotao.Pressionado;
             await NavigationController.RunAsync(this.larguraDasSecoesViewModel, NavigationAction.Pushed);
-            await Finish(Void.Value);
             EstadoBtnLarguraDasSecoes = EstadosDoBotao.Normal;
             UILivre = true;
         }
@@ -221,7 +214,6 @@ namespace Sprayer.Core.ViewModel.Configuracao
             UILivre = false;
             EstadoBtnDistanciaEntreOGpsEAAplicacao = EstadosDoBotao.Pressionado;
             await NavigationController.RunAsync(this.distanciaEntreGpsEaAplicacaoViewModel, NavigationAction.Pushed);
-            await Finish(Void.Value);
             EstadoBtnDistanciaEntreOGpsEAAplicacao = EstadosDoBotao.Normal;
             UILivre = true;
         }
@@ -234,7 +226,6 @@ namespace Sprayer.Core.ViewModel.Configuracao
             UILivre = false;
             EstadoBtnInerciaDoCoroteDeSecao = EstadosDoBotao.Pressionado;
             await NavigationController.RunAsync(this.inerciaDoCorteDasSecoesViewModel, NavigationAction.Pushed);
-            await Finish(Void.Value);
             EstadoBtnInerciaDoCoroteDeSecao = EstadosDoBotao.Normal;
             UILivre = true;
         }
@@ -248,7 +239,6 @@ namespace Sprayer.Core.ViewModel.Configuracao
             UILivre = false;
             EstadoBtnDeslocamentoDaSecaoCentral = EstadosDoBotao.Pressionado;
             await NavigationController.RunAsync(this.distanciaEntreGpsEaSecaoCentralViewModel, NavigationAction.Pushed);
-            await Finish(Void.Value);
             EstadoBtnDeslocamentoDaSecaoCentral = EstadosDoBotao.Normal;
             UILivre = true;
         }
@@ -290,48 +280,57 @@ namespace Sprayer.Core.ViewModel.Configuracao
             UILivre = false;
 
             var estRes = SprayerViewModel.TipoControlador;
-            switch (estRes)
+            try
             {
-                case EnumTipoControlador.Comando_COM_retorno_calibrado:
-                    var enviarAlterarPulverizacaoComRetornoCalibrado = new Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoComRetornoCalibrado(sessaoUsuario.IdentidadeDispositivo, (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoComRetornoCalibrado)(object)SprayerViewModel.PulverizacaoClone);
-                    // A non-default result is a warning from the controller. It is shown and the
-                    // screen stays open, so the user can edit and confirm again.
-                    var avisosComRetornoCalibrado = await Bus.Send(enviarAlterarPulverizacaoComRetornoCalibrado, default).NoSync();
-                    // TipoControlador is read again after the send, so the warning text names the
-                    // controller type current at that moment.
-                    estRes = SprayerViewModel.TipoControlador;
-                    if (avisosComRetornoCalibrado != default)
-                    {
-                        await MessageDialog.ShowAsync($"{estRes} | Erro ao alterar dose teórica, aviso: {avisosComRetornoCalibrado.ToString()}").WithSync();
-                        UILivre = true;
-                        return;
-                    }
-                    break;
-                case EnumTipoControlador.Comando_SEM_retorno_calibrado:
-                    var enviarAlterarPulverizacaoSemRetornoCalibrado = new Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoSemRetornoCalibrado(sessaoUsuario.IdentidadeDispositivo, (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSemRetornoCalibrado)(object)SprayerViewModel.PulverizacaoClone);
-                    var avisosSemRetornoCalibrado = await Bus.Send(enviarAlterarPulverizacaoSemRetornoCalibrado, default).NoSync();
-                    estRes = SprayerViewModel.TipoControlador;
-                    if (avisosSemRetornoCalibrado != default)
-                    {
-                        await MessageDialog.ShowAsync($"{estRes} | Erro ao alterar dose teórica, aviso: {avisosSemRetornoCalibrado.ToString()}").WithSync();
-                        UILivre = true;
-                        return;
-                    }
-                    break;
-                case EnumTipoControlador.Simulacao:
-                    var enviarAlterarSimulacao = new Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoSimulado(sessaoUsuario.IdentidadeDispositivo, (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSimulado)(object)SprayerViewModel.PulverizacaoClone);
-                    var avisosSimulacao = await Bus.Send(enviarAlterarSimulacao, default).NoSync();
-                    estRes = SprayerViewModel.TipoControlador;
-                    if (avisosSimulacao != default)
-                    {
-                        await MessageDialog.ShowAsync($"{estRes} | Erro ao alterar dose teórica, aviso: {avisosSimulacao.ToString()}").WithSync();
-                        UILivre = true;
-                        return;
-                    }
-                    break;
-                // Any controller type other than these three throws, and UILivre is left false.
-                default:
-                    throw new System.InvalidOperationException("Não possui esse controlador");
+                switch (estRes)
+                {
+                    case EnumTipoControlador.Comando_COM_retorno_calibrado:
+                        var enviarAlterarPulverizacaoComRetornoCalibrado = new Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoComRetornoCalibrado(sessaoUsuario.IdentidadeDispositivo, (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoComRetornoCalibrado)(object)SprayerViewModel.PulverizacaoClone);
+                        // A non-default result is a warning from the controller. It is shown and the
+                        // screen stays open, so the user can edit and confirm again.
+                        var avisosComRetornoCalibrado = await Bus.Send(enviarAlterarPulverizacaoComRetornoCalibrado, default).NoSync();
+                        // TipoControlador is read again after the send, so the warning text names the
+                        // controller type current at that moment.
+                        estRes = SprayerViewModel.TipoControlador;
+                        if (avisosComRetornoCalibrado != default)
+                        {
+                            await MessageDialog.ShowAsync($"{estRes} | Erro ao alterar dose teórica, aviso: {avisosComRetornoCalibrado.ToString()}").WithSync();
+                            UILivre = true;
+                            return;
+                        }
+                        break;
+                    case EnumTipoControlador.Comando_SEM_retorno_calibrado:
+                        var enviarAlterarPulverizacaoSemRetornoCalibrado = new Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoSemRetornoCalibrado(sessaoUsuario.IdentidadeDispositivo, (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSemRetornoCalibrado)(object)SprayerViewModel.PulverizacaoClone);
+                        var avisosSemRetornoCalibrado = await Bus.Send(enviarAlterarPulverizacaoSemRetornoCalibrado, default).NoSync();
+                        estRes = SprayerViewModel.TipoControlador;
+                        if (avisosSemRetornoCalibrado != default)
+                        {
+                            await MessageDialog.ShowAsync($"{estRes} | Erro ao alterar dose teórica, aviso: {avisosSemRetornoCalibrado.ToString()}").WithSync();
+                            UILivre = true;
+                            return;
+                        }
+                        break;
+                    case EnumTipoControlador.Simulacao:
+                        var enviarAlterarSimulacao = new Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoSimulado(sessaoUsuario.IdentidadeDispositivo, (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSimulado)(object)SprayerViewModel.PulverizacaoClone);
+                        var avisosSimulacao = await Bus.Send(enviarAlterarSimulacao, default).NoSync();
+                        estRes = SprayerViewModel.TipoControlador;
+                        if (avisosSimulacao != default)
+                        {
+                            await MessageDialog.ShowAsync($"{estRes} | Erro ao alterar dose teórica, aviso: {avisosSimulacao.ToString()}").WithSync();
+                            UILivre = true;
+                            return;
+                        }
+                        break;
+                    // Any controller type other than these three throws; the catch below frees the UI.
+                    default:
+                        throw new System.InvalidOperationException("Não possui esse controlador");
+                }
+            }
+            catch
+            {
+                // A failed send or cast frees the screen again, so the user can go back or retry.
+                UILivre = true;
+                throw;
             }
             // UILivre is freed before the success dialog, but navigation back happens only after
             // the dialog closes.

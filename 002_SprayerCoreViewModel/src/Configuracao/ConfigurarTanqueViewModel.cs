@@ -68,46 +68,55 @@ namespace Sprayer.Core.ViewModel.Configuracao
             UILivre = false;
 
             var estRes = SprayerViewModel.TipoControlador;
-            switch (estRes)
+            try
             {
-                case EnumTipoControlador.Comando_COM_retorno_calibrado:
-                    var enviarAlterarPulverizacaoComRetornoCalibrado = new Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoComRetornoCalibrado(sessaoUsuario.IdentidadeDispositivo, (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoComRetornoCalibrado)(object)SprayerViewModel.PulverizacaoClone);
-                    // A non-default result is a warning. It is shown, the UI is unlocked and the
-                    // screen stays open, with no success message and no navigation.
-                    var avisosComRetornoCalibrado = await Bus.Send(enviarAlterarPulverizacaoComRetornoCalibrado, default).NoSync();
-                    estRes = SprayerViewModel.TipoControlador;
-                    if (avisosComRetornoCalibrado != default)
-                    {
-                        await MessageDialog.ShowAsync($"{estRes} | Erro ao alterar dose teórica, aviso: {avisosComRetornoCalibrado.ToString()}").WithSync();
-                        UILivre = true;
-                        return;
-                    }
-                    break;
-                case EnumTipoControlador.Comando_SEM_retorno_calibrado:
-                    var enviarAlterarPulverizacaoSemRetornoCalibrado = new Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoSemRetornoCalibrado(sessaoUsuario.IdentidadeDispositivo, (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSemRetornoCalibrado)(object)SprayerViewModel.PulverizacaoClone);
-                    var avisosSemRetornoCalibrado = await Bus.Send(enviarAlterarPulverizacaoSemRetornoCalibrado, default).NoSync();
-                    estRes = SprayerViewModel.TipoControlador;
-                    if (avisosSemRetornoCalibrado != default)
-                    {
-                        await MessageDialog.ShowAsync($"{estRes} | Erro ao alterar dose teórica, aviso: {avisosSemRetornoCalibrado.ToString()}").WithSync();
-                        UILivre = true;
-                        return;
-                    }
-                    break;
-                case EnumTipoControlador.Simulacao:
-                    var enviarAlterarSimulacao = new Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoSimulado(sessaoUsuario.IdentidadeDispositivo, (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSimulado)(object)SprayerViewModel.PulverizacaoClone);
-                    var avisosSimulacao = await Bus.Send(enviarAlterarSimulacao, default).NoSync();
-                    estRes = SprayerViewModel.TipoControlador;
-                    if (avisosSimulacao != default)
-                    {
-                        await MessageDialog.ShowAsync($"{estRes} | Erro ao alterar dose teórica, aviso: {avisosSimulacao.ToString()}").WithSync();
-                        UILivre = true;
-                        return;
-                    }
-                    break;
-                // Unknown controller types throw with UILivre still false.
-                default:
-                    throw new System.InvalidOperationException("Não possui esse controlador");
+                switch (estRes)
+                {
+                    case EnumTipoControlador.Comando_COM_retorno_calibrado:
+                        var enviarAlterarPulverizacaoComRetornoCalibrado = new Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoComRetornoCalibrado(sessaoUsuario.IdentidadeDispositivo, (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoComRetornoCalibrado)(object)SprayerViewModel.PulverizacaoClone);
+                        // A non-default result is a warning. It is shown, the UI is unlocked and the
+                        // screen stays open, with no success message and no navigation.
+                        var avisosComRetornoCalibrado = await Bus.Send(enviarAlterarPulverizacaoComRetornoCalibrado, default).NoSync();
+                        estRes = SprayerViewModel.TipoControlador;
+                        if (avisosComRetornoCalibrado != default)
+                        {
+                            await MessageDialog.ShowAsync($"{estRes} | Erro ao alterar dose teórica, aviso: {avisosComRetornoCalibrado.ToString()}").WithSync();
+                            UILivre = true;
+                            return;
+                        }
+                        break;
+                    case EnumTipoControlador.Comando_SEM_retorno_calibrado:
+                        var enviarAlterarPulverizacaoSemRetornoCalibrado = new Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoSemRetornoCalibrado(sessaoUsuario.IdentidadeDispositivo, (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSemRetornoCalibrado)(object)SprayerViewModel.PulverizacaoClone);
+                        var avisosSemRetornoCalibrado = await Bus.Send(enviarAlterarPulverizacaoSemRetornoCalibrado, default).NoSync();
+                        estRes = SprayerViewModel.TipoControlador;
+                        if (avisosSemRetornoCalibrado != default)
+                        {
+                            await MessageDialog.ShowAsync($"{estRes} | Erro ao alterar dose teórica, aviso: {avisosSemRetornoCalibrado.ToString()}").WithSync();
+                            UILivre = true;
+                            return;
+                        }
+                        break;
+                    case EnumTipoControlador.Simulacao:
+                        var enviarAlterarSimulacao = new Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.AlterarPulverizacaoSimulado(sessaoUsuario.IdentidadeDispositivo, (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSimulado)(object)SprayerViewModel.PulverizacaoClone);
+                        var avisosSimulacao = await Bus.Send(enviarAlterarSimulacao, default).NoSync();
+                        estRes = SprayerViewModel.TipoControlador;
+                        if (avisosSimulacao != default)
+                        {
+                            await MessageDialog.ShowAsync($"{estRes} | Erro ao alterar dose teórica, aviso: {avisosSimulacao.ToString()}").WithSync();
+                            UILivre = true;
+                            return;
+                        }
+                        break;
+                    // Unknown controller types throw; the catch below frees the UI.
+                    default:
+                        throw new System.InvalidOperationException("Não possui esse controlador");
+                }
+            }
+            catch
+            {
+                // A failed send or cast frees the screen again, so the user can go back or retry.
+                UILivre = true;
+                throw;
             }
             // Success path: the UI is unlocked, a confirmation is shown, then the screen pops and
             // finishes.

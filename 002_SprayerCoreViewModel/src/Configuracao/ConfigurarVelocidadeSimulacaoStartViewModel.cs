@@ -80,9 +80,6 @@ namespace Sprayer.Core.ViewModel.Configuracao
             EstadoBtnInformacao = EstadosDoBotao.Pressionado;
 
             await NavigationController.RunAsync(avisoVelocidade, NavigationAction.PushNoAnimation);
-            // This screen finishes once the warning returns, so reaching the info button also ends
-            // the configuration flow.
-            await Finish(Void.Value);
 
             EstadoBtnInformacao = EstadosDoBotao.Normal;
             UILivre = true;
@@ -112,28 +109,36 @@ namespace Sprayer.Core.ViewModel.Configuracao
             // Each controller type needs its own message and its own concrete cast of
             // PulverizacaoClone. If the clone is not of the matching type, the cast throws
             // InvalidCastException before anything is sent.
-            switch (SprayerViewModel.TipoControlador)
+            try
             {
+                switch (SprayerViewModel.TipoControlador)
+                {
 
-                case EnumTipoControlador.Comando_COM_retorno_calibrado:
-                    var alterarPulverizacaoComRetornoCalibrado = new AlterarPulverizacaoComRetornoCalibrado(sessaoUsuario.IdentidadeDispositivo, (PulverizacaoComRetornoCalibrado)SprayerViewModel.PulverizacaoClone);
-                    avisosSprayer = await Bus.Send(alterarPulverizacaoComRetornoCalibrado).NoSync();
-                    break;
+                    case EnumTipoControlador.Comando_COM_retorno_calibrado:
+                        var alterarPulverizacaoComRetornoCalibrado = new AlterarPulverizacaoComRetornoCalibrado(sessaoUsuario.IdentidadeDispositivo, (PulverizacaoComRetornoCalibrado)SprayerViewModel.PulverizacaoClone);
+                        avisosSprayer = await Bus.Send(alterarPulverizacaoComRetornoCalibrado).NoSync();
+                        break;
 
-                case EnumTipoControlador.Comando_SEM_retorno_calibrado:
-                    var alterarPulverizacaoSemRetornoCalibrado = new AlterarPulverizacaoSemRetornoCalibrado(sessaoUsuario.IdentidadeDispositivo, (PulverizacaoSemRetornoCalibrado)SprayerViewModel.PulverizacaoClone);
-                    avisosSprayer = await Bus.Send(alterarPulverizacaoSemRetornoCalibrado).NoSync();
-                    break;
+                    case EnumTipoControlador.Comando_SEM_retorno_calibrado:
+                        var alterarPulverizacaoSemRetornoCalibrado = new AlterarPulverizacaoSemRetornoCalibrado(sessaoUsuario.IdentidadeDispositivo, (PulverizacaoSemRetornoCalibrado)SprayerViewModel.PulverizacaoClone);
+                        avisosSprayer = await Bus.Send(alterarPulverizacaoSemRetornoCalibrado).NoSync();
+                        break;
 
-                case EnumTipoControlador.Simulacao:
-                    var alterarSimulacaoSemRetornoCalibrado = new AlterarPulverizacaoSimulado(sessaoUsuario.IdentidadeDispositivo, (PulverizacaoSimulado)SprayerViewModel.PulverizacaoClone);
-                    avisosSprayer = await Bus.Send(alterarSimulacaoSemRetornoCalibrado).NoSync();
-                    break;
+                    case EnumTipoControlador.Simulacao:
+                        var alterarSimulacaoSemRetornoCalibrado = new AlterarPulverizacaoSimulado(sessaoUsuario.IdentidadeDispositivo, (PulverizacaoSimulado)SprayerViewModel.PulverizacaoClone);
+                        avisosSprayer = await Bus.Send(alterarSimulacaoSemRetornoCalibrado).NoSync();
+                        break;
 
-                default:
-                    // A controller type not listed above fails here, before any message is sent or
-                    // the UI is released.
-                    throw new System.InvalidOperationException("Não possui esse controlador");
+                    default:
+                        // A controller type not listed above fails here, before any message is sent.
+                        throw new System.InvalidOperationException("Não possui esse controlador");
+                }
+            }
+            catch
+            {
+                // A failed send or cast frees the screen again, so the user can go back or retry.
+                UILivre = true;
+                throw;
             }
 
             var tipoControlador = SprayerViewModel.TipoControlador.ToString();

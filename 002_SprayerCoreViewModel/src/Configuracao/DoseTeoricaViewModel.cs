@@ -137,14 +137,13 @@ namespace Sprayer.Core.ViewModel.Configuracao
 
         /// <summary>
         /// Keeps the button shown as pressed and the UI locked until the section-width screen
-        /// finishes, then closes this screen too.
+        /// finishes; this screen stays open.
         /// </summary>
         public async Task TaskBtnLarguraDasSecoes()
         {
             this.UILivre = false;
             this.EstadoBtnLarguraDasSecoes = EstadosDoBotao.Pressionado;
             await this.NavigationController.RunAsync(this.larguraDasSecoesViewModel, NavigationAction.Push);
-            await this.Finish(Void.Value);
             this.EstadoBtnLarguraDasSecoes = EstadosDoBotao.Normal;
             this.UILivre = true;
         }
@@ -160,43 +159,52 @@ namespace Sprayer.Core.ViewModel.Configuracao
         /// <summary>
         /// Picks the message type from TipoControlador and casts PulverizacaoClone to the matching
         /// data type. The clone must hold that concrete type, or the cast throws
-        /// InvalidCastException and UILivre stays false.
+        /// InvalidCastException and UILivre is freed again.
         /// </summary>
         public async Task TaskBtnConfirmar()
         {
             this.UILivre = false;
 
             AvisosSprayer avisosSprayer;
-            // Any controller type other than the three handled here throws, which leaves the UI
-            // locked.
-            switch (this.SprayerViewModel.TipoControlador)
+            // Any controller type other than the three handled here throws; the catch below frees
+            // the UI.
+            try
             {
-                case EnumTipoControlador.Comando_COM_retorno_calibrado:
-                    var sg = new AlterarPulverizacaoComRetornoCalibrado(
-                              sessaoUsuario.IdentidadeDispositivo,
-                              (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoComRetornoCalibrado)SprayerViewModel.PulverizacaoClone);
+                switch (this.SprayerViewModel.TipoControlador)
+                {
+                    case EnumTipoControlador.Comando_COM_retorno_calibrado:
+                        var sg = new AlterarPulverizacaoComRetornoCalibrado(
+                                  sessaoUsuario.IdentidadeDispositivo,
+                                  (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoComRetornoCalibrado)SprayerViewModel.PulverizacaoClone);
 
-                    avisosSprayer = await Bus.Send(sg);
-                    break;
+                        avisosSprayer = await Bus.Send(sg);
+                        break;
 
-                case EnumTipoControlador.Comando_SEM_retorno_calibrado:
-                    var x = new AlterarPulverizacaoSemRetornoCalibrado(
-                              sessaoUsuario.IdentidadeDispositivo,
-                              (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSemRetornoCalibrado)SprayerViewModel.PulverizacaoClone);
+                    case EnumTipoControlador.Comando_SEM_retorno_calibrado:
+                        var x = new AlterarPulverizacaoSemRetornoCalibrado(
+                                  sessaoUsuario.IdentidadeDispositivo,
+                                  (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSemRetornoCalibrado)SprayerViewModel.PulverizacaoClone);
 
-                    avisosSprayer = await Bus.Send(x);
-                    break;
+                        avisosSprayer = await Bus.Send(x);
+                        break;
 
-                case EnumTipoControlador.Simulacao:
-                    var y = new AlterarPulverizacaoSimulado(
-                              sessaoUsuario.IdentidadeDispositivo,
-                              (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSimulado)SprayerViewModel.PulverizacaoClone);
+                    case EnumTipoControlador.Simulacao:
+                        var y = new AlterarPulverizacaoSimulado(
+                                  sessaoUsuario.IdentidadeDispositivo,
+                                  (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSimulado)SprayerViewModel.PulverizacaoClone);
 
-                    avisosSprayer = await Bus.Send(y);
-                    break;
+                        avisosSprayer = await Bus.Send(y);
+                        break;
 
-                default:
-                    throw new InvalidOperationException("Não possui esse controlador");
+                    default:
+                        throw new InvalidOperationException("Não possui esse controlador");
+                }
+            }
+            catch
+            {
+                // A failed send or cast frees the screen again, so the user can go back or retry.
+                this.UILivre = true;
+                throw;
             }
 
             var tipoControlador = SprayerViewModel.TipoControlador.ToString();
@@ -215,7 +223,7 @@ namespace Sprayer.Core.ViewModel.Configuracao
             // On success the UI is unlocked before the message is shown; the screen is then popped
             // and finished.
             this.UILivre = true;
-            await MessageDialog.ShowAsync("Configurações alteradas com sucesso!", null, EventLevel.Error);
+            await MessageDialog.ShowAsync("Configurações alteradas com sucesso!", null, EventLevel.Informational);
             await this.NavigationController.PopAsync();
             await this.Finish(Void.Value);
         }

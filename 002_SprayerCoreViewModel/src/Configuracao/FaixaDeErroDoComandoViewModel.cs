@@ -59,41 +59,50 @@ namespace Sprayer.Core.ViewModel.Configuracao
         /// <summary>
         /// PulverizacaoClone must hold the data type that matches TipoControlador, or the cast
         /// throws. Any other controller type throws InvalidOperationException. In both cases
-        /// UILivre stays false.
+        /// UILivre is freed again.
         /// </summary>
         public async Task TaskBtnConfirmar()
         {
             this.UILivre = false;
 
             AvisosSprayer avisosSprayer;
-            switch (this.SprayerViewModel.TipoControlador)
+            try
             {
-                case EnumTipoControlador.Comando_COM_retorno_calibrado:
-                    var sg = new AlterarPulverizacaoComRetornoCalibrado(
-                              sessaoUsuario.IdentidadeDispositivo,
-                              (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoComRetornoCalibrado)SprayerViewModel.PulverizacaoClone);
+                switch (this.SprayerViewModel.TipoControlador)
+                {
+                    case EnumTipoControlador.Comando_COM_retorno_calibrado:
+                        var sg = new AlterarPulverizacaoComRetornoCalibrado(
+                                  sessaoUsuario.IdentidadeDispositivo,
+                                  (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoComRetornoCalibrado)SprayerViewModel.PulverizacaoClone);
 
-                    avisosSprayer = await Bus.Send(sg);
-                    break;
+                        avisosSprayer = await Bus.Send(sg);
+                        break;
 
-                case EnumTipoControlador.Comando_SEM_retorno_calibrado:
-                    var x = new AlterarPulverizacaoSemRetornoCalibrado(
-                              sessaoUsuario.IdentidadeDispositivo,
-                              (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSemRetornoCalibrado)SprayerViewModel.PulverizacaoClone);
+                    case EnumTipoControlador.Comando_SEM_retorno_calibrado:
+                        var x = new AlterarPulverizacaoSemRetornoCalibrado(
+                                  sessaoUsuario.IdentidadeDispositivo,
+                                  (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSemRetornoCalibrado)SprayerViewModel.PulverizacaoClone);
 
-                    avisosSprayer = await Bus.Send(x);
-                    break;
+                        avisosSprayer = await Bus.Send(x);
+                        break;
 
-                case EnumTipoControlador.Simulacao:
-                    var y = new AlterarPulverizacaoSimulado(
-                              sessaoUsuario.IdentidadeDispositivo,
-                              (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSimulado)SprayerViewModel.PulverizacaoClone);
+                    case EnumTipoControlador.Simulacao:
+                        var y = new AlterarPulverizacaoSimulado(
+                                  sessaoUsuario.IdentidadeDispositivo,
+                                  (Verion.Maquina.Capacidade.Aplicativos.Mensagens.ModuloPulverizacao.AplicativoSprayer.Dados.PulverizacaoSimulado)SprayerViewModel.PulverizacaoClone);
 
-                    avisosSprayer = await Bus.Send(y);
-                    break;
+                        avisosSprayer = await Bus.Send(y);
+                        break;
 
-                default:
-                    throw new InvalidOperationException("Não possui esse controlador");
+                    default:
+                        throw new InvalidOperationException("Não possui esse controlador");
+                }
+            }
+            catch
+            {
+                // A failed send or cast frees the screen again, so the user can go back or retry.
+                this.UILivre = true;
+                throw;
             }
 
             var tipoControlador = SprayerViewModel.TipoControlador.ToString();
@@ -111,7 +120,7 @@ namespace Sprayer.Core.ViewModel.Configuracao
 
             // Unlock first, then show the result, pop the screen and finish the presenter.
             this.UILivre = true;
-            await MessageDialog.ShowAsync("Configurações alteradas com sucesso!", null, EventLevel.Error);
+            await MessageDialog.ShowAsync("Configurações alteradas com sucesso!", null, EventLevel.Informational);
             await this.NavigationController.PopAsync();
             await this.Finish(Void.Value);
         }

@@ -157,7 +157,6 @@ namespace Sprayer.Core.ViewModel.Teste
             Estado = EstadosDoTesteDeCalibracao.CalcularPulsos;
          }
 
-         await Finish(Void.Value);
          UILivre = true;
       }
 

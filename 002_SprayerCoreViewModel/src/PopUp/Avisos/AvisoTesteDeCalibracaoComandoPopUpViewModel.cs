@@ -52,11 +52,13 @@ namespace Sprayer.Core.ViewModel.PopUp.Avisos
         }
 
         /// <summary>
-        /// async void because it overrides the base member; a null result tells the caller the user
-        /// backed out without choosing.
+        /// async void because it overrides the base member, so its command cannot wait for it: a
+        /// back press while a close is running is dropped here. A null result tells the caller the
+        /// user backed out without choosing.
         /// </summary>
         public override async void TaskBtnVoltar()
         {
+            if (!UILivre) return;
             UILivre = false;
             await NavigationController.PopAsync().WithSync();
             await Finish(null).WithSync();
