@@ -43,9 +43,9 @@ namespace Sprayer.View {
             BindableProperty.Create( nameof( IBackgroundPath.BackgroundPath ), typeof( String ), typeof( Root )
                                    , propertyChanged: ( sender, oldValue, newValue ) => {
                                                           if ( sender is Root self ) {
-                                                              if ( newValue is String titlePath )
-                                                                  self.Title =
-                                                                      self.ViewModel.SomethingMethod( titlePath );
+                                                              if ( newValue is String backgroundPath )
+                                                                  self.BackgroundImageSource =
+                                                                      self.ViewModel.SomethingMethod( backgroundPath );
                                                           }
                                                       } );
 

@@ -68,12 +68,14 @@ namespace Sprayer.View
 				var parentValues = new object[ViewModel.GetMaxRowCount()];
 				for (int rowIndex = 0; rowIndex < parentValues.Length; rowIndex++)
 				{
+					// Each button keeps the index of its own row, not the loop's last value.
+					var buttonRowIndex = rowIndex;
 					var column = new StackLayout()
 					{
 						Orientation = StackOrientation.Vertical,
 						Spacing = 0,
 						Children = {
-							HORIZONTAL_LINE_VIEW
+							new HorizontalLineView()
 						}
 					};
 					var rowValues = ViewModel.GetButtonValues(rowIndex);
@@ -87,7 +89,7 @@ namespace Sprayer.View
 						children[columnIndex] = ViewModel.IsValidLocation(rowIndex, buttonIndex)
 							? new CustomBorderlessButton(
 								rowValues[buttonIndex],
-								() => ViewModel.RegisterButton(rowIndex, buttonIndex))
+								() => ViewModel.RegisterButton(buttonRowIndex, buttonIndex))
 							: UiUtility.CreateBoxView(
 								ref HORIZONTAL_LINE_VIEW,
 								minHeight: 30.0);
@@ -163,7 +165,7 @@ namespace Sprayer.View
 						Orientation = StackOrientation.Vertical,
 						Spacing = 0,
 						Children = {
-							HORIZONTAL_LINE_VIEW
+							new HorizontalLineView()
 						}
 					};
 					// Each row has one slot more than the column count, because slot 0 holds the

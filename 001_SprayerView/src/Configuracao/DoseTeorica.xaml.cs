@@ -62,8 +62,8 @@ namespace Sprayer.View.Configuracao
             // Both files are required; if the user cancels either picker, nothing is loaded.
             if (resultShape != null && resultAttributes != null)
             {
-                var streamShape = await Verion.TaskExtensions.WithSync(resultShape.OpenReadAsync());
-                var streamAttributes = await Verion.TaskExtensions.WithSync(resultAttributes.OpenReadAsync());
+                using var streamShape = await Verion.TaskExtensions.WithSync(resultShape.OpenReadAsync());
+                using var streamAttributes = await Verion.TaskExtensions.WithSync(resultAttributes.OpenReadAsync());
                 var shapeMap = ShapefileParser.ReadShapeFile(streamShape, streamAttributes, out var dbfReadSession);
 
                 ShapeUIDoseTeorica.LoadShapefile(shapeMap);

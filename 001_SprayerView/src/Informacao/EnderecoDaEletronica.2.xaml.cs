@@ -6,7 +6,6 @@ using Sprayer.Core.ViewModel.Informacao;
 
 namespace Sprayer.View.Informacao
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EnderecoDaEletronica : ContentPage, PresenterBase<EnderecoDaEletronicaViewModel, Verion.Void, Verion.Void>
     {
         /// <summary>
