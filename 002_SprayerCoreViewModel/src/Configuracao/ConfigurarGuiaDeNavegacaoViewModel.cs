@@ -88,7 +88,7 @@ namespace Sprayer.Core.ViewModel.Configuracao
                             .NoSync();
                         break;
                     default:
-                        // An unknown controller type sends nothing and leaves UILivre false.
+                        // An unknown controller type sends nothing; the catch below frees the UI.
                         throw new InvalidOperationException("Não possui esse controlador");
                 }
             }

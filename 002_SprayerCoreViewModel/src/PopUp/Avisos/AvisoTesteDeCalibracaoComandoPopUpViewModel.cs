@@ -20,7 +20,7 @@ namespace Sprayer.Core.ViewModel.PopUp.Avisos
             : base(bus, messageDialog, navigationController)
         {
             // ExecuteOneAtATime keeps repeated taps from popping the navigation stack more than
-            // once while a close is still running.
+            // once while a close is still running; Voltar's async void handler checks UILivre itself.
             comandoBtnVoltar = new SynchronizedCommand(
                 () => TaskBtnVoltar(),
                 SynchronizationBehavior.ExecuteOneAtATime
